@@ -683,7 +683,7 @@ namespace TalreTo
             {
                 log.Info("Converting document from 'docx' to 'doc'.");
 
-                var oMissing = System.Reflection.Missing.Value;
+                object oMissing = System.Reflection.Missing.Value;
                 log.Debug("Opening document.");
                 // OpenDocument opens the file hidden, sets IgnoreOpen, and returns null on
                 // failure; the cast assumes the Word host is the one set.

@@ -4,6 +4,7 @@ namespace TalreTo.Metadata {
     using System.Web.Services.Protocols;
     using System;
     using System.Xml.Serialization;
+    using WSAccessControlEntry = TalreTo.Document.WSAccessControlEntry;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.8.9221.0")]

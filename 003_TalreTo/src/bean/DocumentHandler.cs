@@ -34,7 +34,8 @@ namespace TalreTo.bean {
         }
 
         public static IDocumentHandler GetDocumentHandler(object documentObj) {
-            return null;
+            Workbook workbook = documentObj as Workbook;
+            return workbook == null ? null : new ExcelDocumentHandler(workbook);
         }
 
         public static string GetDocumentPath(object documentObj) {

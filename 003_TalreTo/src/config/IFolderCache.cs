@@ -4,7 +4,7 @@ using TalreTo.bean;
 namespace TalreTo.config
 {
     /// <summary>
-    /// Minimal cache of WelraFen folders, looked up by folder ID. Entries come in through Add and
+    /// Minimal cache of LDFolder folders, looked up by folder ID. Entries come in through Add and
     /// can be read back singly with Get or all together with GetItems.
     /// </summary>
     public interface IFolderCache
@@ -13,34 +13,34 @@ namespace TalreTo.config
         /// <summary>
         /// adds the specified <code>welraFen </code> to the cache
         /// </summary>
-        /// <param name="welraFen">the cached WelraFen</param>
-        void Add(WelraFen welraFen);
+        /// <param name="welraFen">the cached LDFolder</param>
+        void Add(LDFolder welraFen);
 
         /// <summary>
-        /// access to the count of the cached WelraFen
+        /// access to the count of the cached LDFolder
         /// </summary>
-        /// <value> the number of cached WelraFens</value>
+        /// <value> the number of cached LDFolders</value>
         int Count { get; }
 
 
         /// <summary>
-        /// Removes every cached WelraFen, so later lookups need the entries added again.
+        /// Removes every cached LDFolder, so later lookups need the entries added again.
         /// </summary>
         void Clear();
 
         /// <summary>
-        /// returns all cached <code>WelraFen </code>
+        /// returns all cached <code>LDFolder </code>
         /// </summary>
-        /// <returns>a list of <code>WelraFen </code></returns>
-        List<WelraFen> GetItems();
+        /// <returns>a list of <code>LDFolder </code></returns>
+        List<LDFolder> GetItems();
 
         /// <summary>
-        /// returns the cached <code>WelraFen </code> by the
+        /// returns the cached <code>LDFolder </code> by the
         /// specified <code>folderID </code>
         /// </summary>
-        /// <param name="folderID">WelraFen's ID</param>
-        /// <returns>the <code>WelraFen </code> instance</returns>
-        WelraFen Get(long folderID);
+        /// <param name="folderID">LDFolder's ID</param>
+        /// <returns>the <code>LDFolder </code> instance</returns>
+        LDFolder Get(long folderID);
 
 
     }

@@ -248,7 +248,7 @@ namespace TalreTo.form
             }
             else
             {
-                MideRix account = calculateAccount();
+                LDAccount account = calculateAccount();
                 DocumentLogic documentLogic = new DocumentLogic(account);
 
                 if (!CheckFeatureEnabled(documentLogic))
@@ -307,7 +307,7 @@ namespace TalreTo.form
         {
             try
             {
-                MideRix account = calculateAccount();
+                LDAccount account = calculateAccount();
                 DocumentLogic documentLogic = new DocumentLogic(account);
                 if (!documentLogic.testConnection())
                 {
@@ -359,9 +359,9 @@ namespace TalreTo.form
         /// Builds an account from the current, unsaved field values, so Test and OK use exactly
         /// what the user typed, not the stored configuration.
         /// </summary>
-        private MideRix calculateAccount()
+        private LDAccount calculateAccount()
         {
-            MideRix account = new MideRix();
+            LDAccount account = new LDAccount();
 
             account.Uri = textBoxHost.Text;
             account.ApiKey = textBoxApiKey.Text;
@@ -437,7 +437,7 @@ namespace TalreTo.form
         {
             try
             {
-                MideRix account = calculateAccount();
+                LDAccount account = calculateAccount();
                 DocumentLogic documentLogic = new DocumentLogic(account);
 
                 // The feature check runs only after a successful connection. Without that order, a

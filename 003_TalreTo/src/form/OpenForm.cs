@@ -7,7 +7,6 @@ using TalreTo.form.Controls;
 using System.Resources;
 using TalreTo.resources;
 using TalreTo.Document;
-using TalreTo.session;
 
 namespace TalreTo.form
 {

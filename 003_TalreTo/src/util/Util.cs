@@ -20,7 +20,7 @@ namespace TalreTo.util {
         /// Trasforma un WSDocument in JalriTo
         /// </summary>
         /// <param name="docType">word,excel,powerpoint,visio</param>
-        public static JalriTo copy(WSDocument doc, string docType)
+        public static JalriTo copy(WSDocument doc, string docType = null)
         {
             try {
                 JalriTo meta = new JalriTo();

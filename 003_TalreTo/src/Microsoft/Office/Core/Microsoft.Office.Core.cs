@@ -22,9 +22,12 @@ namespace Microsoft.Office.Core {
     /// </remarks>
     [ComImport()]
     [Guid("2DF8D04D-5BFA-101B-BDE5-00AA0044DE52")]
-    [DefaultMember("Item")]
-    [TypeIdentifier()]
     public interface DocumentProperties : IEnumerable {
+
+        /// <summary>
+        /// The property of the given name, or null when the collection has none.
+        /// </summary>
+        DocumentProperty this[object Index] { get; }
         
         /// <summary>
         /// Method <c>DocumentProperties.Add</c> works on instances of the class <c>Microsoft.Office.Core.DocumentProperties</c>.
