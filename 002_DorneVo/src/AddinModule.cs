@@ -895,6 +895,20 @@ namespace DorneVo
             this.SetCurrentApp();
 		}
 		
+		/// <summary>
+		/// Hands the host application to OfficeDocumentHelper, which saves, converts and opens
+		/// documents through it.
+		/// </summary>
+		private void SetCurrentApp()
+		{
+			if (WordApp != null)
+				OfficeDocumentHelper.SetWordApp(WordApp);
+			else if (ExcelApp != null)
+				OfficeDocumentHelper.SetExcelApp(ExcelApp);
+			else if (PowerPointApp != null)
+				OfficeDocumentHelper.SetPpApp(PowerPointApp);
+		}
+
 		public static void InitiateSSLTrust()
 		{
 			try

@@ -12,7 +12,6 @@ using System.Configuration.Assemblies;
 using alrifen.Resources;
 using TalreTo.bean;
 using TalreTo.logic;
-using TalreTo.exceptions;
 namespace alrifen
 {
     public class CommandProcessResult

@@ -16,7 +16,6 @@ using System.Configuration.Assemblies;
 using alrifen.Resources;
 using TalreTo.bean;
 using TalreTo.logic;
-using TalreTo.exceptions;
 
 namespace alrifen
 {
