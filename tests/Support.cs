@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using TalreTo.bean;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// What every test shares: a home of its own for the client's files, the document-server
+    /// stand-in on a free loopback port, and a way to answer the dialogs the code shows.
+    /// </summary>
+    public static class Env
+    {
+        public const string ApiKey = "key-user1";
+        public const string OtherApiKey = "key-user2";
+        public static readonly string Home = Path.Combine(Path.GetTempPath(), "solvivo-tests-" + Guid.NewGuid().ToString("N"));
+
+        static Env()
+        {
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+        }
+
+        public static void Init() { }
+
+        /// <summary>A new server seeded with the given files (name, text) in the default workspace.</summary>
+        public static SolviVoServer.Server StartServer(params string[] seedNamesAndTexts)
+        {
+            Init();
+            string seed = Path.Combine(Home, "seed-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(seed);
+            for (int i = 0; i + 1 < seedNamesAndTexts.Length; i += 2)
+            {
+                string path = Path.Combine(seed, seedNamesAndTexts[i]);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllText(path, seedNamesAndTexts[i + 1]);
+            }
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            SolviVoServer.Server server = new SolviVoServer.Server(port, new[] { ApiKey, OtherApiKey }, seed);
+            server.Start();
+            return server;
+        }
+
+        public static LDAccount Account(SolviVoServer.Server server, string apiKey = ApiKey)
+        {
+            return new LDAccount { Uri = server.BaseUrl, ApiKey = apiKey, Language = "en" };
+        }
+
+        public static SolviVoServer.Document Doc(SolviVoServer.Server server, string fileName)
+        {
+            return server.Store.Documents.Values.Single(d => d.FileName == fileName);
+        }
+    }
+
+    /// <summary>
+    /// Runs code that shows modal dialogs and answers each one as it appears: message boxes by
+    /// the button whose result the answer names, other dialogs through the given callback.
+    /// </summary>
+    public class Dialogs
+    {
+        public readonly List<string> Messages = new List<string>();
+        private readonly Queue<object> answers;
+        private readonly HashSet<Form> seen = new HashSet<Form>();
+
+        public Dialogs(params object[] answers)
+        {
+            this.answers = new Queue<object>(answers);
+        }
+
+        /// <summary>Runs the action with the answers queued: a DialogResult for a message box, an Action&lt;Form&gt; for a dialog.</summary>
+        public static Dialogs Run(Action action, params object[] answers)
+        {
+            Dialogs dialogs = new Dialogs(answers);
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) => dialogs.Answer();
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return dialogs;
+        }
+
+        private void Answer()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!form.Visible || seen.Contains(form))
+                    continue;
+                seen.Add(form);
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (text != null)
+                {
+                    Messages.Add((string)text.GetValue(form));
+                    DialogResult result = answers.Count > 0 && answers.Peek() is DialogResult ? (DialogResult)answers.Dequeue() : DialogResult.OK;
+                    Button[] buttons = (Button[])form.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    buttons.First(b => b != null && b.DialogResult == result).PerformClick();
+                }
+                else if (answers.Count > 0 && answers.Peek() is Action<Form>)
+                {
+                    ((Action<Form>)answers.Dequeue())(form);
+                }
+            }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).First();
+        }
+    }
+}
