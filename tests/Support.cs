@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using TalreTo.bean;
 using Xunit;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Tests
 {
     /// <summary>
@@ -121,6 +123,28 @@ namespace Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).First();
+        }
+    }
+}
+
+namespace Tests
+{
+    public static class Office
+    {
+        /// <summary>Forgets the host applications OfficeDocumentHelper was given by an earlier test.</summary>
+        public static void ResetHelper()
+        {
+            foreach (string field in new[] { "_excelApp", "_ppApp", "_wordApp", "_visioApp", "_projectApp" })
+                typeof(TalreTo.OfficeDocumentHelper).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        }
+
+        public static string TempFile(string name, string text)
+        {
+            string folder = Path.Combine(Env.Home, Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, name);
+            File.WriteAllText(path, text);
+            return path;
         }
     }
 }

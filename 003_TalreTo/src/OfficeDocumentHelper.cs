@@ -691,7 +691,7 @@ namespace TalreTo
                 try
                 {
                     object format = WdSaveFormat.wdFormatDocument;
-                    object newDocFileName = Path.GetFileNameWithoutExtension(docFileName) + wantedExt;
+                    object newDocFileName = Path.ChangeExtension(docFileName, wantedExt);
                     log.Debug("Saving document as 'doc'.");                   
                     doc.SaveAs(ref newDocFileName, ref format, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                                ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing, ref oMissing,
@@ -726,7 +726,7 @@ namespace TalreTo
                 using (var wbHandler = new WorkbookHandler(docFileName))
                 {
                     object format = XlFileFormat.xlWorkbookNormal;
-                    var newFileName = Path.GetFileNameWithoutExtension(docFileName) + wantedExt;
+                    var newFileName = Path.ChangeExtension(docFileName, wantedExt);
                     log.Debug("Saving workbook as 'xls'.");
                     wbHandler.Workbook.SaveAs(newFileName, format, Type.Missing, Type.Missing, false,
                                               false, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing,
@@ -746,7 +746,7 @@ namespace TalreTo
                 var pres = (Microsoft.Office.Interop.PowerPoint.Presentation)OpenDocument(docFileName, false);
                 try
                 {
-                    var newPresName = Path.GetFileNameWithoutExtension(docFileName) + wantedExt;
+                    var newPresName = Path.ChangeExtension(docFileName, wantedExt);
                     log.Debug("Saving presentation as 'ppt'.");
                     pres.SaveAs(newPresName, PpSaveAsFileType.ppSaveAsPresentation, MsoTriState.msoFalse);
 
@@ -775,7 +775,7 @@ namespace TalreTo
                 var doc = (Microsoft.Office.Interop.Visio.Document)OpenDocument(docFileName, false);
                 try
                 {
-                    var newDocName = Path.GetFileNameWithoutExtension(docFileName) + wantedExt;
+                    var newDocName = Path.ChangeExtension(docFileName, wantedExt);
                     log.Debug("Saving drawing as 'vsd'.");
                     doc.SaveAs(newDocName);
 

@@ -232,7 +232,7 @@ namespace SolviVoServer
                 case "renew": Store.User(a.Str("sid")); return None;
                 case "logout": Store.User(a.Str("sid")); Store.Sessions.Remove(a.Str("sid")); return None;
             }
-            long user = operation == "renameFile" ? Store.User(a.Child("renameFile").Str("sid")) : Store.User(a.Str("sid"));
+            long user = Store.User(a.Str("sid"));
             switch (operation)
             {
                 // System: the stand-in has no licence, so it enables no feature.
@@ -284,8 +284,7 @@ namespace SolviVoServer
                     doc.Attributes = u.All("attributes").Select(x => new XElement("attributes", x.Elements().Select(c => new XElement(c.Name.LocalName, c.Value)))).ToList();
                     return None;
                 case "renameFile":
-                    Args r = a.Child("renameFile");
-                    Store.Rename(r.Long("docId"), user, r.Str("name"));
+                    Store.Rename(a.Long("docId"), user, a.Str("name"));
                     return None;
                 case "getVersions":
                     Document versioned = Store.GetDocument(a.Long("docId"));
