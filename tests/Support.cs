@@ -83,6 +83,8 @@ namespace Tests
         public static Dialogs Run(Action action, params object[] answers)
         {
             Dialogs dialogs = new Dialogs(answers);
+            foreach (Form open in Application.OpenForms)
+                dialogs.seen.Add(open);
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) => dialogs.Answer();
             timer.Start();
@@ -110,12 +112,12 @@ namespace Tests
                 {
                     Messages.Add((string)text.GetValue(form));
                     DialogResult result = answers.Count > 0 && answers.Peek() is DialogResult ? (DialogResult)answers.Dequeue() : DialogResult.OK;
-                    Button[] buttons = (Button[])form.GetType().GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    buttons.First(b => b != null && b.DialogResult == result).PerformClick();
+                    form.BeginInvoke((Action)(() => form.DialogResult = result));
                 }
                 else if (answers.Count > 0 && answers.Peek() is Action<Form>)
                 {
-                    ((Action<Form>)answers.Dequeue())(form);
+                    Action<Form> answer = (Action<Form>)answers.Dequeue();
+                    form.BeginInvoke((Action)(() => answer(form)));
                 }
             }
         }
@@ -123,6 +125,31 @@ namespace Tests
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).First();
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>A click (or double click) of the user on a row of a grid.</summary>
+        public static void ClickRow(DataGridView grid, int row, bool twice = false)
+        {
+            grid.ClearSelection();
+            grid.Rows[row].Selected = true;
+            grid.CurrentCell = grid.Rows[row].Cells[1];
+            var args = new DataGridViewCellMouseEventArgs(1, row, 1, 1, new MouseEventArgs(MouseButtons.Left, twice ? 2 : 1, 1, 1, 0));
+            typeof(DataGridView).GetMethod(twice ? "OnCellMouseDoubleClick" : "OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { args });
+        }
+
+        /// <summary>Types the text into the dialog's box named textBox and presses OK.</summary>
+        public static Action<Form> Input(string text)
+        {
+            return form =>
+            {
+                Find<TextBox>(form, "textBox").Text = text;
+                Find<Button>(form, "okButton").PerformClick();
+            };
         }
     }
 }
