@@ -73,6 +73,8 @@ namespace Tests
         public readonly List<string> Messages = new List<string>();
         private readonly Queue<object> answers;
         private readonly HashSet<Form> seen = new HashSet<Form>();
+        private readonly HashSet<Form> initial = new HashSet<Form>();
+        private bool busy;
 
         public Dialogs(params object[] answers)
         {
@@ -84,7 +86,8 @@ namespace Tests
         {
             Dialogs dialogs = new Dialogs(answers);
             foreach (Form open in Application.OpenForms)
-                dialogs.seen.Add(open);
+                if (open.Visible)
+                    dialogs.initial.Add(open);
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) => dialogs.Answer();
             timer.Start();
@@ -102,24 +105,35 @@ namespace Tests
 
         private void Answer()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            List<Form> forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !initial.Contains(f)).ToList();
+            foreach (Form form in forms)
             {
-                if (!form.Visible || seen.Contains(form))
+                FieldInfo text = MessageText(form);
+                if (text == null || seen.Contains(form))
                     continue;
                 seen.Add(form);
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                {
-                    Messages.Add((string)text.GetValue(form));
-                    DialogResult result = answers.Count > 0 && answers.Peek() is DialogResult ? (DialogResult)answers.Dequeue() : DialogResult.OK;
-                    form.BeginInvoke((Action)(() => form.DialogResult = result));
-                }
-                else if (answers.Count > 0 && answers.Peek() is Action<Form>)
-                {
-                    Action<Form> answer = (Action<Form>)answers.Dequeue();
-                    form.BeginInvoke((Action)(() => answer(form)));
-                }
+                Messages.Add((string)text.GetValue(form));
+                DialogResult result = answers.Count > 0 && answers.Peek() is DialogResult ? (DialogResult)answers.Dequeue() : DialogResult.OK;
+                form.BeginInvoke((Action)(() => form.DialogResult = result));
+                return;
             }
+            if (busy || answers.Count == 0 || !(answers.Peek() is Action<Form>))
+                return;
+            Form top = forms.LastOrDefault(f => MessageText(f) == null);
+            if (top == null)
+                return;
+            Action<Form> answer = (Action<Form>)answers.Dequeue();
+            busy = true;
+            top.BeginInvoke((Action)(() =>
+            {
+                try { answer(top); }
+                finally { busy = false; }
+            }));
+        }
+
+        private static FieldInfo MessageText(Form form)
+        {
+            return form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

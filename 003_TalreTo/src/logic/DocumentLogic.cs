@@ -153,7 +153,7 @@ namespace TalreTo.logic
         public JalriTo createDocument(long folderId, string fileName, string localPath)
         {
             string sid = Sid;
-            WSDocument document = new WSDocument { folderId = folderId, fileName = fileName, language = account.Language };
+            WSDocument document = new WSDocument { folderId = folderId, folderIdSpecified = true, fileName = fileName, language = account.Language };
             WSDocument created = documentService.create(sid, document, File.ReadAllBytes(localPath));
             documentService.checkout(sid, created.id);
             return Util.copy(documentService.getDocument(sid, created.id));
