@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Web;
 using LDEditNow.WSClient.Contracts;
 using TalreTo.Document;
 using TalreTo.util;
@@ -30,7 +29,14 @@ namespace LDEditNow.WSClient
         public QueryInfo(string url)
         {
             int index = url.IndexOf('?');
-            Sid = index < 0 ? null : HttpUtility.ParseQueryString(url.Substring(index + 1))["sid"];
+            if (index < 0)
+                return;
+            foreach (string pair in url.Substring(index + 1).Split('&'))
+            {
+                string[] parts = pair.Split(new[] { '=' }, 2);
+                if (parts.Length == 2 && parts[0].Equals("sid", StringComparison.OrdinalIgnoreCase))
+                    Sid = Uri.UnescapeDataString(parts[1]);
+            }
         }
 
         public string Sid { get; private set; }
