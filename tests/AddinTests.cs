@@ -111,6 +111,26 @@ namespace Tests
         }
 
         [Fact]
+        public void SavingWithThePdfChoiceUploadsTheExportAsAResource()
+        {
+            using (var server = Env.StartServer("letter.docx", "dear"))
+            {
+                var word = new Word.Application();
+                Connect(server, word, "Microsoft Word").DisconnectFromHost();
+                string path = FromLauncher(server, "letter.docx");
+                Word.Document doc = OpenWord(word, path);
+                doc.AppendText(" reader");
+                SolviVoAddIn addin = new SolviVoAddIn();
+                addin.AddDocToCache(new TalreTo.bean.JalriTo { ID = Env.Doc(server, "letter.docx").Id, FileName = "letter.docx", LocalFilename = path });
+                addin.SaveInLD(word, doc, true);
+                Assert.Equal("1.1", Env.Doc(server, "letter.docx").Current.Number);
+                byte[] pdf = Env.Doc(server, "letter.docx").Resources["1.1/conversion.pdf"];
+                Assert.StartsWith("%PDF", Encoding.ASCII.GetString(pdf));
+                addin.UnlockAndRemove(path);
+            }
+        }
+
+        [Fact]
         public void SaveAsOpenAndAddPictureStopAtTheLicenceCheck()
         {
             using (var server = Env.StartServer())
