@@ -36,6 +36,8 @@ namespace Tests
         public static SolviVoServer.Server StartServer(params string[] seedNamesAndTexts)
         {
             Init();
+            // Each server numbers its documents from the same start: forget documents an earlier test left open.
+            typeof(TalreTo.config.DocumentMemCache).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             string seed = Path.Combine(Home, "seed-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(seed);
             for (int i = 0; i + 1 < seedNamesAndTexts.Length; i += 2)
@@ -75,6 +77,8 @@ namespace Tests
         private readonly HashSet<Form> seen = new HashSet<Form>();
         private readonly HashSet<Form> initial = new HashSet<Form>();
         private bool busy;
+        private Form waiting;
+        private DateTime waitingSince;
 
         public Dialogs(params object[] answers)
         {
@@ -117,11 +121,23 @@ namespace Tests
                 form.BeginInvoke((Action)(() => form.DialogResult = result));
                 return;
             }
-            if (busy || answers.Count == 0 || !(answers.Peek() is Action<Form>))
-                return;
             Form top = forms.LastOrDefault(f => MessageText(f) == null);
-            if (top == null)
+            if (busy || top == null)
                 return;
+            if (answers.Count == 0 || !(answers.Peek() is Action<Form>))
+            {
+                // A dialog nobody is to answer: cancel it after a while, so the test fails instead of waiting forever.
+                if (top != waiting)
+                {
+                    waiting = top;
+                    waitingSince = DateTime.Now;
+                }
+                else if (DateTime.Now - waitingSince > TimeSpan.FromSeconds(10))
+                {
+                    top.BeginInvoke((Action)(() => top.DialogResult = DialogResult.Cancel));
+                }
+                return;
+            }
             Action<Form> answer = (Action<Form>)answers.Dequeue();
             busy = true;
             top.BeginInvoke((Action)(() =>
