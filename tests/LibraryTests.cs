@@ -63,6 +63,7 @@ namespace Tests
         [Fact]
         public void CacheFileNamesNeverCollideAndIllegalCharactersAreReplaced()
         {
+            Env.Init();
             FileUtil fileUtil = new FileUtil();
             WSDocument doc = new WSDocument { id = 1, fileName = "plan:v1.docx" };
             string first = fileUtil.getDocumentFilenameWithoutCollision(doc);

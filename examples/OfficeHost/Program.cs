@@ -65,12 +65,31 @@ namespace OfficeHost
             return 0;
         }
 
+        private static readonly System.Collections.Concurrent.BlockingCollection<string> input = new System.Collections.Concurrent.BlockingCollection<string>();
+
+        /// <summary>Waits for the user's next line while the host's window messages keep flowing, as in Office.</summary>
         private static string Prompt()
         {
+            if (input.Count == 0 && !input.IsAddingCompleted && reader == null)
+            {
+                reader = new System.Threading.Thread(() =>
+                {
+                    for (string line; (line = Console.ReadLine()) != null;) input.Add(line.Trim());
+                    input.CompleteAdding();
+                }) { IsBackground = true };
+                reader.Start();
+            }
             Console.Write("> ");
-            string line = Console.ReadLine();
-            return line == null ? null : line.Trim();
+            string next;
+            while (!input.TryTake(out next, 50))
+            {
+                if (input.IsCompleted) return null;
+                System.Windows.Forms.Application.DoEvents();
+            }
+            return next;
         }
+
+        private static System.Threading.Thread reader;
 
         private static FileDocument Active(HostApplication app)
         {
