@@ -243,6 +243,12 @@ namespace Tests
                 Assert.Equal(new[] { "urgent", "legal" }, letter.Tags);
                 Assert.Equal(2, letter.TemplateId);
                 Assert.Equal("Bcme", (string)letter.Attributes.Single().Element("stringValue"));
+
+                // Once the dialog is closed, the host's own save uploads again.
+                Word.Document doc = word.ActiveDocument;
+                doc.AppendText(" reader");
+                doc.Save();
+                Assert.Equal("dear reader", Content(server, "letter.docx"));
                 module.DisconnectFromHost();
             }
         }

@@ -768,6 +768,7 @@ namespace DorneVo
                 try
                 {
                     this.solvivoAddIn.EditProperties(HostApplication, localDoc);
+                    _saving = false;
                 }
                 catch (Exception ldex)
                 {
