@@ -100,11 +100,7 @@ namespace OfficeStub
         /// <summary>What the user types: the text is added and the document becomes unsaved.</summary>
         public void AppendText(string text)
         {
-            byte[] added = Encoding.UTF8.GetBytes(text);
-            byte[] all = new byte[Content.Length + added.Length];
-            Content.CopyTo(all, 0);
-            added.CopyTo(all, Content.Length);
-            Content = all;
+            Content = Content.Concat(Encoding.UTF8.GetBytes(text));
             Saved = false;
         }
 

@@ -87,12 +87,17 @@ namespace LDEditNow.WSClient
         /// <summary>Frees the document; a refusal of the server is only logged.</summary>
         public static void unlockDocument(string docPath)
         {
-            unlockDocument(docPath, EditNowDocFromDocPath(docPath).document);
+            EditNowDocument doc = EditNowDocFromDocPath(docPath);
+            Unlock(doc, doc.document);
         }
 
         public static void unlockDocument(string docPath, DocumentInfo document)
         {
-            EditNowDocument doc = EditNowDocFromDocPath(docPath);
+            Unlock(EditNowDocFromDocPath(docPath), document);
+        }
+
+        private static void Unlock(EditNowDocument doc, DocumentInfo document)
+        {
             string sid;
             try
             {
