@@ -45,6 +45,7 @@ namespace Tests
         {
             public int Exit;
             public string[] Messages;
+            public string Error;
         }
 
         public class LauncherRun : MarshalByRefObject
@@ -53,7 +54,11 @@ namespace Tests
             {
                 MethodInfo main = typeof(EditNowCommand).Assembly.GetType("alrifen.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
                 Result result = new Result();
-                result.Messages = Dialogs.Run(() => result.Exit = (int)main.Invoke(null, new object[] { args }), answers.Cast<object>().ToArray()).Messages.ToArray();
+                result.Messages = Dialogs.Run(() =>
+                {
+                    try { result.Exit = (int)main.Invoke(null, new object[] { args }); }
+                    catch (TargetInvocationException e) { result.Error = e.InnerException.Message; }
+                }, answers.Cast<object>().ToArray()).Messages.ToArray();
                 return result;
             }
         }
@@ -66,6 +71,50 @@ namespace Tests
         private static string Link(SolviVoServer.Server server, string fileName, string sid)
         {
             return "ldedit:" + server.BaseUrl + "editnow?docId=" + Env.Doc(server, fileName).Id + (sid == null ? "" : "&sid=" + sid);
+        }
+
+        /// <summary>The text of the file the launcher last put into a temporary folder of its own since the given time.</summary>
+        private static string Downloaded(string prefix, DateTime since)
+        {
+            return new DirectoryInfo(Path.GetTempPath()).GetDirectories().Where(d => d.CreationTime >= since)
+                .SelectMany(d => d.GetFiles(prefix + "*")).Select(f => File.ReadAllText(f.FullName)).SingleOrDefault();
+        }
+
+        [Fact]
+        public void EditsFromABootstrapFileSavedFromTheServer()
+        {
+            using (var server = Env.StartServer("welcome.txt", "hello"))
+            {
+                string bootstrap = Path.Combine(Env.Home, Guid.NewGuid().ToString("N") + ".xml");
+                var client = new CookieAwareWebClient { Cookies = new System.Net.CookieContainer() };
+                client.Cookies.Add(new Uri(server.BaseUrl), new System.Net.Cookie("ldoc-sid", Sid(server)));
+                client.DownloadFile(server.BaseUrl + "editnow?docId=" + Env.Doc(server, "welcome.txt").Id, bootstrap);
+                DateTime start = DateTime.Now.AddSeconds(-1);
+
+                Result run = Main(new[] { bootstrap });
+                Assert.NotNull(run.Error); // Mono cannot start the system's editor
+                Assert.Equal(SolviVoServer.Store.StatusLocked, Env.Doc(server, "welcome.txt").Status);
+                Assert.Equal("hello", Downloaded("welcome.txt", start));
+                Assert.False(File.Exists(bootstrap));
+            }
+        }
+
+        [Fact]
+        public void CreateNewAndTemplateCreationStopAtTheSystemEditor()
+        {
+            using (var server = Env.StartServer("new.txt", "n", "form.txt", "template text"))
+            {
+                DateTime start = DateTime.Now.AddSeconds(-1);
+                Result run = Main(new[] { Link(server, "new.txt", Sid(server)) + "&action=createNew" });
+                Assert.Equal(0, run.Exit);
+                Assert.Equal("This Office version supports editing existing documents only.", run.Messages.Single());
+                Assert.Equal(SolviVoServer.Store.StatusFree, Env.Doc(server, "new.txt").Status);
+                Assert.Null(Downloaded("new.txt", start));
+
+                run = Main(new[] { Link(server, "form.txt", Sid(server)) + "&action=editForTemplateCreation" });
+                Assert.Equal(0, run.Exit);
+                Assert.Equal("template text", Downloaded("form.txt", start));
+            }
         }
 
         [Fact]
@@ -86,7 +135,7 @@ namespace Tests
                 ConfigXML config = ConfigXML.Instance;
                 config.Uri = null;
                 Dialogs d = Dialogs.Run(() => Assert.Null(EditNowCommand.ProcessCommand(Link(server, "notes.odt", null))));
-                Assert.Equal("The document could not be opened. See the log for details.", d.Messages.Single());
+                Assert.Equal("The document could not be opened.", d.Messages.Single());
 
                 config.Uri = server.BaseUrl;
                 config.ApiKey = Env.ApiKey;
@@ -132,7 +181,7 @@ namespace Tests
 
                 Result run = Main(new[] { "ldedit:" + server.BaseUrl + "editnow?docId=999&sid=" + Sid(server) });
                 Assert.Equal(2, run.Exit);
-                Assert.Equal("The document could not be opened. See the log for details.", run.Messages.Single());
+                Assert.Equal("The document could not be opened.", run.Messages.Single());
 
                 run = Main(new[] { Link(server, "form.dotx", Sid(server)) });
                 Assert.Equal(3, run.Exit);

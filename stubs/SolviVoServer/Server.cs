@@ -122,8 +122,8 @@ namespace SolviVoServer
                         new XElement("isLocked", document.Status != Store.StatusFree ? "true" : "false"),
                         new XElement("authorizedExtensions", new XElement("string", document.Extension))),
                     new XElement("requestInfo",
-                        new XElement("BaseUrl", "http://localhost:" + Port + "/"),
-                        new XElement("cookies")),
+                        new XElement("BaseUrl", BaseUrl),
+                        new XElement("cookies", new XElement("CookieInfo", new XElement("name", cookie.Name), new XElement("value", cookie.Value)))),
                     new XElement("actionSelector", context.Request.QueryString["action"] ?? "editExisting"));
                 body = Encoding.UTF8.GetBytes(bootstrap.ToString());
             }

@@ -146,7 +146,8 @@ namespace alrifen
 			logger.Debug ("sourceFname: " + docfilepath);
 			logger.Debug ("targetFname: " + Path.Combine (tmpPath, cleanfName));
 			try {
-				File.Move (docfilepath, Path.Combine(tmpPath, cleanfName));
+				if (doc.actionSelector != EditNowAction.createNew)
+					File.Move (docfilepath, Path.Combine(tmpPath, cleanfName));
 			} catch (Exception e) {
 				logger.Error (e, "Error moving the document file");
 				throw e;
@@ -610,7 +611,7 @@ namespace alrifen
 			CookieInfo[] cookies = doc.requestInfo.cookies;
 			string qs = LDProxy.getDestinationFieldPathsQueryString (doc.document, doc.requestInfo);
 
-			if (doc.actionSelector == EditNowAction.editExisting) {
+			if (doc.actionSelector == EditNowAction.editExisting || doc.actionSelector == EditNowAction.editForTemplateCreation) {
 				url = doc.requestInfo.BaseUrl + "download" + qs;
 			}
 

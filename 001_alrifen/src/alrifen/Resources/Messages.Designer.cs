@@ -42,7 +42,7 @@ namespace alrifen.Resources {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to The document could not be opened. See the log for details..
+        ///   Looks up a localized string similar to The document could not be opened..
         /// </summary>
         internal static string LAUNCHER_ERROR {
             get {
