@@ -274,6 +274,7 @@ namespace Tests
                 Action<Form> pick(string version) => form =>
                 {
                     ListBox list = Dialogs.Find<ListBox>(form, "versionList");
+                    Assert.StartsWith("1.0", list.GetItemText(list.Items[0]));
                     list.SelectedItem = list.Items.Cast<TalreTo.bean.LDVersion>().First(v => v.Version == version);
                     Dialogs.Find<Button>(form, "compareButton").PerformClick();
                 };
@@ -284,6 +285,11 @@ namespace Tests
                 Word.Document comparison = word.ActiveDocument;
                 Assert.Contains("dear reader", comparison.Text);
                 Assert.Contains("+++ letter.docx", comparison.Text);
+                comparison.CloseDocument();
+                Assert.Same(doc, word.ActiveDocument);
+                doc.AppendText("!");
+                Click(module, "Save");
+                Assert.Equal("dear reader!", Content(server, "letter.docx"));
                 module.DisconnectFromHost();
             }
         }

@@ -119,6 +119,7 @@ namespace Tests
                     d = Dialogs.Run(() => Menu(browser, "menuFolderDelete"), DialogResult.Yes);
                     Assert.Contains("Created", d.Messages.Single());
                     Assert.DoesNotContain(store.Folders.Values, f => f.Name == "Created" || f.Name == "Renamed");
+                    Assert.Empty(Dialogs.Find<TreeView>(browser, "navigationTreeView").Nodes.Find("Created", true));
                     Assert.Empty(store.Documents);
                 }
             }
@@ -134,8 +135,10 @@ namespace Tests
                 using (window)
                 {
                     DataGridView grid = Dialogs.Find<DataGridView>(browser, "filesListView");
-                    Dialogs.ClickRow(grid, 0);
-                    Dialogs.Run(() => Menu(browser, "menuFileRename"), Dialogs.Input("c.docx"));
+                    Dialogs.ClickRow(grid, 0, button: MouseButtons.Right);
+                    ContextMenuStrip menu = Dialogs.Field<ContextMenuStrip>(browser, "contextMenuStripFile");
+                    Assert.True(menu.Visible);
+                    Dialogs.Run(() => menu.Items["menuFileRename"].PerformClick(), Dialogs.Input("c.docx"));
                     Assert.Equal("c.docx", Env.Doc(server, "c.docx").FileName);
                     Assert.Contains("c.docx", Names(browser));
 

@@ -163,12 +163,12 @@ namespace Tests
         }
 
         /// <summary>A click (or double click) of the user on a row of a grid.</summary>
-        public static void ClickRow(DataGridView grid, int row, bool twice = false)
+        public static void ClickRow(DataGridView grid, int row, bool twice = false, MouseButtons button = MouseButtons.Left)
         {
             grid.ClearSelection();
             grid.Rows[row].Selected = true;
             grid.CurrentCell = grid.Rows[row].Cells[1];
-            var args = new DataGridViewCellMouseEventArgs(1, row, 1, 1, new MouseEventArgs(MouseButtons.Left, twice ? 2 : 1, 1, 1, 0));
+            var args = new DataGridViewCellMouseEventArgs(1, row, 1, 1, new MouseEventArgs(button, twice ? 2 : 1, 1, 1, 0));
             typeof(DataGridView).GetMethod(twice ? "OnCellMouseDoubleClick" : "OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { args });
         }
 

@@ -22,7 +22,7 @@ namespace DorneVo
             JalriTo cached = DocumentMemCache.GetInstance().GetByLocalFilename(document.GetPath());
             List<LDVersion> versions = documentLogic.GetVersions(cached);
 
-            versionList = new ListBox { Name = "versionList", Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(360, 160), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
+            versionList = new ListBox { Name = "versionList", Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(360, 160), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, FormattingEnabled = true };
             versionList.Format += (sender, e) =>
             {
                 LDVersion version = (LDVersion)e.ListItem;

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Microsoft.Office.Core;
 
@@ -25,9 +26,10 @@ namespace OfficeStub
         public event CancelDocumentEventHandler BeforeClose;
         public event DocumentEventHandler AfterClose;
 
+        /// <summary>The last document opened with a window: one opened invisibly never becomes active.</summary>
         internal FileDocument ActiveFile
         {
-            get { return Open.Count == 0 ? null : Open[Open.Count - 1]; }
+            get { return Open.LastOrDefault(d => d.Visible); }
         }
 
         internal static bool IsTrue(object value)

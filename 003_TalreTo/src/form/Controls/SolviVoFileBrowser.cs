@@ -425,6 +425,10 @@ namespace TalreTo.form.Controls {
 		private void filesListView_CellMouseClick(object sender, DataGridViewCellMouseEventArgs e) {
 			try {
 				if (e.RowIndex != -1) {
+					if (e.Button == MouseButtons.Right) {
+						// Right-click shows the file context menu.
+						filesListView.RowTemplate.ContextMenuStrip.Show(Cursor.Position);
+					}
 					if (OnFileSelected != null) {
 						int rowIndex = e.RowIndex;
 						var document = (WSDocument)filesListView.Rows[rowIndex].Tag;
@@ -859,7 +863,7 @@ namespace TalreTo.form.Controls {
 				DocumentLogic documentLogic = new DocumentLogic(Account);
 				documentLogic.deleteFolder(selectedFolder.id);
 
-				navigationTreeView.Nodes.Remove(currentNode);
+				currentNode.Remove();
 			} catch (Exception err) {
 				log.Warn(err, "[DeleteSelectedFolder] Exception");
 				MessageBoxHandler.ShowWarn(CoreStrings.warn_folderdeleting);
