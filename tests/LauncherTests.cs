@@ -137,6 +137,15 @@ namespace Tests
                 Dialogs d = Dialogs.Run(() => Assert.Null(EditNowCommand.ProcessCommand(Link(server, "notes.odt", null))));
                 Assert.Equal("The document could not be opened.", d.Messages.Single());
 
+                using (var other = Env.StartServer())
+                {
+                    config.Uri = other.BaseUrl;
+                    config.ApiKey = Env.ApiKey;
+                    d = Dialogs.Run(() => Assert.Null(EditNowCommand.ProcessCommand(Link(server, "notes.odt", null))));
+                    Assert.Equal("The document could not be opened.", d.Messages.Single());
+                    Assert.Empty(other.Store.Sessions);
+                }
+
                 config.Uri = server.BaseUrl;
                 config.ApiKey = Env.ApiKey;
                 result = EditNowCommand.ProcessCommand(Link(server, "notes.odt", null));

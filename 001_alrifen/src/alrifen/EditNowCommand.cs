@@ -49,6 +49,13 @@ namespace alrifen
                     }
 
                     LDAccount account = config.getAccount();
+                    // the stored credentials only go to the configured server
+                    if (Uri.Compare(new Uri(replacedCommand), new Uri(account.Uri), UriComponents.SchemeAndServer, UriFormat.Unescaped, StringComparison.OrdinalIgnoreCase) != 0)
+                    {
+                        _log.Error("The url does not point at the server in config.xml, no login via SOAP");
+                        MessageBox.Show(Messages.LAUNCHER_ERROR);
+                        return null;
+                    }
                     // login via SOAP
                     SessionManagerHelper sessionManagerHelper = new SessionManagerHelper(account);
                     sid = sessionManagerHelper.login();
@@ -91,6 +98,7 @@ namespace alrifen
                   tempFile + "\r\nUrl:" + replacedCommand + "\r\nException:\r\n" + ex;
 
                 _log.Error(logMessage);
+                File.Delete(tempFile);
                 MessageBox.Show(Messages.LAUNCHER_ERROR);
                 return null;
             }

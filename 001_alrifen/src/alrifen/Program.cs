@@ -661,11 +661,13 @@ namespace alrifen
 			
 			int timeout = 60000;
 			if (!int.TryParse (System.Configuration.ConfigurationManager.AppSettings[ConfigKeys.WaitingProgramTimeout], out timeout)) {
+				timeout = 60000;
 				logger.Warn("Unable to correctly parse waiting program timeout, hold the default value.");
 			}
 			
 			int checkTimeout = 1000;
 			if (!int.TryParse (System.Configuration.ConfigurationManager.AppSettings[ConfigKeys.StillActiveCheckTimeout], out checkTimeout)) {
+				checkTimeout = 1000;
 				logger.Warn("Unable to correctly parse still active check timeout, hold the default value.");
 			}
 			
@@ -694,12 +696,14 @@ namespace alrifen
 								time = 0;
 								fileCheckDialogShown = true;
 							} else {
+								File.Move (newPath, docpath);
+								LDProxy.unlockDocument (docpath, action.document);
 								return;
 							}
 						}
 					}
 					try {
-						if (proc.HasExited)
+						if (proc == null ? fileCheckDialogShown : proc.HasExited)
 							processEnded = true;
 					}
 					catch (Exception) {
