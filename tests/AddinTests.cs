@@ -191,6 +191,16 @@ namespace Tests
                 Assert.Equal(SolviVoServer.Store.StatusFree, Env.Doc(server, "no.docx").Status);
                 Assert.Equal(SolviVoServer.Store.StatusLocked, Env.Doc(server, "cancel.docx").Status);
                 Assert.Equal(1, word.Documents.Count);
+
+                // A failed upload keeps the document open.
+                Word.Document failed = OpenWord(word, FromLauncher(server, "no.docx"));
+                failed.AppendText(" again");
+                Env.Doc(server, "no.docx").Status = SolviVoServer.Store.StatusFree;
+                bool closedAfterFailure = true;
+                Dialogs f = Dialogs.Run(() => closedAfterFailure = failed.CloseDocument(), DialogResult.Yes);
+                Assert.False(closedAfterFailure);
+                Assert.Contains(f.Messages, m => m.Contains("must be checked out or locked"));
+                Assert.Equal(2, word.Documents.Count);
                 module.DisconnectFromHost();
             }
         }
@@ -213,6 +223,24 @@ namespace Tests
                 }
                 Assert.Equal("1.1", Env.Doc(server, "deck.pptx").Current.Number);
                 Assert.Equal("slides more", Content(server, "deck.pptx"));
+
+                // Two saves in a row: each timer uploads once and stops.
+                deck.Save();
+                deck.Save();
+                for (int i = 0; i < 30; i++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                    Application.DoEvents();
+                }
+                Assert.Equal("1.3", Env.Doc(server, "deck.pptx").Current.Number);
+
+                // Closing without saving writes nothing and unlocks.
+                deck.AppendText(" lost");
+                Dialogs.Run(() => deck.CloseDocument(), DialogResult.No);
+                Assert.Equal("slides more", File.ReadAllText(deck.FullName));
+                Assert.Equal("slides more", Content(server, "deck.pptx"));
+                Assert.Equal(SolviVoServer.Store.StatusFree, Env.Doc(server, "deck.pptx").Status);
+                Assert.Null(ppt.ActivePresentation);
                 module.DisconnectFromHost();
             }
         }

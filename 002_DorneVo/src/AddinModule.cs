@@ -390,7 +390,8 @@ namespace DorneVo
         #region ADXWordEvents
 
 		/// <summary>
-		/// Returns true only when the user picks Cancel, which tells the host to abort the close.
+		/// Returns true only when the user picks Cancel, or Yes and the upload fails, which tells the
+		/// host to abort the close.
 		/// In every other case, including an exception, it returns false. A document known to be on
 		/// the server is then unlocked and dropped from the cache.
 		/// </summary>
@@ -435,7 +436,12 @@ namespace DorneVo
 							// close does not start a second upload in the BeforeSave handlers.
 							this._saving = true;
 							_log.Debug("DocumentBeforeClose Before SaveInLD");
-							this.solvivoAddIn.SaveInLD((object)this.HostApplication, localDoc);
+							if (!this.solvivoAddIn.SaveInLD((object)this.HostApplication, localDoc))
+							{
+								// The upload failed: the close is cancelled and the lock kept, as for Cancel.
+								flag = true;
+								retVal = true;
+							}
 							_log.Debug("DocumentBeforeClose After SaveInLD");
 							
 							break;
@@ -593,9 +599,9 @@ namespace DorneVo
 						//so using a timer to hackit
                         _log.Debug("adxPowerPointEvents_PresentationBeforeSave starting _timer");
 
-                        // Each save replaces _timer. The tick handler reads the field, not the
-                        // sender, so it always works on the most recent timer. The 200 ms gives
-                        // PowerPoint time to finish its own save first.
+                        // Each save starts its own timer. The tick handler stops the timer that
+                        // fired, the sender. The 200 ms gives PowerPoint time to finish its own
+                        // save first.
                         _timer = new System.Windows.Forms.Timer()
                         {
                             Tag = localDoc
@@ -610,17 +616,18 @@ namespace DorneVo
 		
 		private void PowerPointSaveTimerTick(object sender, System.EventArgs e) {
             _log.Debug("adxPowerPointEvents_PresentationBeforeSave _timer fired");
-			object tagLocalDoc = _timer.Tag;
+			System.Windows.Forms.Timer timer = (System.Windows.Forms.Timer)sender;
+			object tagLocalDoc = timer.Tag;
 			// The timer is stopped first so that it fires once per save.
-			_timer.Stop();
+			timer.Stop();
             _saving = true;
 			try
 			{
 				if (tagLocalDoc != null) {
 					object localDoc = null;
-					// Only a tag that is the PowerPoint Application is used as is. Any other tag,
-					// including a presentation, is replaced by the currently active presentation.
-					if (tagLocalDoc is Microsoft.Office.Interop.PowerPoint.Application) {
+					// A tag that is a presentation is used as is. Any other tag is replaced by
+					// the currently active presentation.
+					if (tagLocalDoc is Microsoft.Office.Interop.PowerPoint.Presentation) {
                         _log.Debug("tag is PowerPoint.Presentation");
                         localDoc = tagLocalDoc;
 					} else {

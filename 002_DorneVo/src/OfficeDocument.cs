@@ -383,14 +383,12 @@ namespace DorneVo
 
 			if (document is PPT.Presentation)
 			{
+				// Marking the changes as saved makes PowerPoint close without writing them.
 				if (((PPT.Presentation)document).Saved == Office.MsoTriState.msoFalse)
 				{
-					((PPT.Presentation)document).Save();
+					((PPT.Presentation)document).Saved = Office.MsoTriState.msoTrue;
 				}
-				else
-				{
-					Close(null, null, null);
-				}
+				Close(null, null, null);
 			}
 
 		}

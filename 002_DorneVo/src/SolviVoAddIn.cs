@@ -147,12 +147,13 @@ namespace DorneVo
             }
         }
 
-        public void SaveInLD(Object hostApplication, Object activeDocument)
+        public bool SaveInLD(Object hostApplication, Object activeDocument)
         {
-            SaveInLD(hostApplication, activeDocument, false);
+            return SaveInLD(hostApplication, activeDocument, false);
         }
 
-        public void SaveInLD(Object hostApplication, Object activeDocument, Boolean exportPDF)
+        /// <summary>Returns false, after showing the error, when the save fails.</summary>
+        public bool SaveInLD(Object hostApplication, Object activeDocument, Boolean exportPDF)
         {
             log.Debug("SaveInLD called");
 
@@ -197,11 +198,13 @@ namespace DorneVo
                     //Open the SaveForm (SaveAsInLD)
                     SaveAsInLD(hostApplication, activeDocument);
                 }
+                return true;
             }
             catch (Exception e)
             {
                 log.Error(e, "[SaveInLD] Error during save.");
                 MessageBoxHandler.ShowError(Resources.Messages.error_duringsave + Environment.NewLine + "Error: " + e.Message);
+                return false;
             }
         }
 
