@@ -57,6 +57,16 @@ namespace Tests
                     server.Store.AddFolder("Later", server.Store.DefaultWorkspace, 0);
                     Dialogs.Find<Button>(browser, "refreshBtn").PerformClick();
                     Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+
+                    // After a failed reload the tree lays out its nodes again.
+                    var workspace = server.Store.Folders[server.Store.DefaultWorkspace];
+                    server.Store.Folders.Remove(workspace.Id);
+                    Dialogs d = Dialogs.Run(() => Dialogs.Find<Button>(browser, "refreshBtn").PerformClick());
+                    server.Store.Folders[workspace.Id] = workspace;
+                    Dialogs.Find<Button>(browser, "refreshBtn").PerformClick();
+                    tree.Nodes[0].Expand();
+                    Assert.StartsWith("Unable to access the repository", d.Messages.Single());
+                    Assert.True(tree.Nodes[0].Nodes[0].Bounds.Top > tree.Nodes[0].Bounds.Top);
                 }
             }
         }
@@ -121,6 +131,22 @@ namespace Tests
                     Assert.DoesNotContain(store.Folders.Values, f => f.Name == "Created" || f.Name == "Renamed");
                     Assert.Empty(Dialogs.Find<TreeView>(browser, "navigationTreeView").Nodes.Find("Created", true));
                     Assert.Empty(store.Documents);
+
+                    // An expanded folder is the one acted on, in the tree as on the server.
+                    browser.NodeSelected(Node(browser, "Default"));
+                    Dialogs.Run(() => Menu(browser, "menuFolderNew"), Dialogs.Input("P"));
+                    Dialogs.Run(() => Menu(browser, "menuFolderNew"), Dialogs.Input("Q"));
+                    browser.NodeSelected(Node(browser, "P"));
+                    Dialogs.Run(() => Menu(browser, "menuFolderNew"), Dialogs.Input("Child"));
+                    browser.NodeSelected(Node(browser, "Q"));
+                    Node(browser, "P").Collapse();
+                    Node(browser, "P").Expand();
+                    Dialogs.Run(() => Menu(browser, "menuFolderNew"), Dialogs.Input("Fresh"));
+                    Assert.Equal("P", Node(browser, "Fresh").Parent.Text);
+                    Dialogs.Run(() => Menu(browser, "menuFolderDelete"), DialogResult.Yes);
+                    Assert.Equal(new[] { "Q" }, store.Folders.Values.Where(f => f.ParentId == store.DefaultWorkspace).Select(f => f.Name));
+                    Assert.Empty(Dialogs.Find<TreeView>(browser, "navigationTreeView").Nodes.Find("P", true));
+                    Assert.Single(Dialogs.Find<TreeView>(browser, "navigationTreeView").Nodes.Find("Q", true));
                 }
             }
         }

@@ -129,6 +129,8 @@ namespace Tests
                 Assert.Equal(attributes[i].dateValue, back.dateValue);
             }
             Assert.Null(Util.ConvertToWSAttribute(fields[6]));
+            fields[3].Value = DBNull.Value;
+            Assert.Null(Util.ConvertToWSAttribute(fields[3]));
             Assert.Empty(Util.GetDocumentFields(null));
         }
 
@@ -194,6 +196,15 @@ namespace Tests
             Assert.Equal("letter text", File.ReadAllText(converted));
             Assert.Same(opened, OfficeDocumentHelper.GetCurrentDoc());
             Assert.Null(OfficeDocumentHelper.OpenDocument(Path.Combine(Env.Home, "missing.docx"), true));
+
+            // A macro-enabled workbook is saved by the Excel host alone.
+            Office.ResetHelper();
+            var excel = new Excel.Application();
+            OfficeDocumentHelper.SetExcelApp(excel);
+            excel.Workbooks.Add(null).AppendText("macro text");
+            string macros = OfficeDocumentHelper.SaveDocument(OfficeFileType.ExcelSpreadsheetMacro, false, "macros.xlsm", out cancelled);
+            Assert.Equal("macros.xlsm", Path.GetFileName(macros));
+            Assert.Equal("macro text", File.ReadAllText(macros));
         }
     }
 }

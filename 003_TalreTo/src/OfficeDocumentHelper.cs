@@ -427,7 +427,7 @@ namespace TalreTo
                                         file_format = 16; //wdFormatDocumentDefault;
                                         break;
                                     default:
-                                        file_format = 100;
+                                        file_format = 16; //wdFormatDocumentDefault;
                                         break;
                                 }
                             }
@@ -435,7 +435,7 @@ namespace TalreTo
                             log.Debug("wordApp.ActiveDocument.SaveAs called to '" + filePath);
                             _wordApp.ActiveDocument.SaveAs(
                                 ref filePath,
-                                ref oMissing, ref oMissing, ref oMissing, ref oMissing,
+                                ref file_format, ref oMissing, ref oMissing, ref oMissing,
                                 ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                                 ref oMissing, ref oMissing, ref oMissing, ref oMissing,
                                 ref oMissing, ref oMissing, ref oMissing);
@@ -444,6 +444,7 @@ namespace TalreTo
 
                     case OfficeFileType.ExcelSpreadsheet: // Excel 2003
                     case OfficeFileType.ExcelSpreadsheetX: // Excel 2010
+                    case OfficeFileType.ExcelSpreadsheetMacro:
 
                         if (localOnly || IsDocSaved())
                         {
@@ -457,7 +458,8 @@ namespace TalreTo
                         {
                             // Object file name and format
                             if (docName.EndsWith(Type2Extension[OfficeFileType.ExcelSpreadsheet], StringComparison.OrdinalIgnoreCase)
-                                || docName.EndsWith(Type2Extension[OfficeFileType.ExcelSpreadsheetX], StringComparison.OrdinalIgnoreCase))
+                                || docName.EndsWith(Type2Extension[OfficeFileType.ExcelSpreadsheetX], StringComparison.OrdinalIgnoreCase)
+                                || docName.EndsWith(Type2Extension[OfficeFileType.ExcelSpreadsheetMacro], StringComparison.OrdinalIgnoreCase))
                             {
                                 docName = docName.Substring(0, docName.LastIndexOf("."));
                             }
@@ -465,12 +467,16 @@ namespace TalreTo
                             // create directory if not exist
                             Directory.CreateDirectory(Path.GetDirectoryName(filePath));
                             
-                            // The older workbook format is the default; the Open XML format is
-                            // chosen only for ExcelSpreadsheetX.
+                            // The older workbook format is the default; the Open XML formats are
+                            // chosen for ExcelSpreadsheetX and ExcelSpreadsheetMacro.
                             Object file_format = XlFileFormat.xlWorkbookNormal;
                             if (fileType == OfficeFileType.ExcelSpreadsheetX)
                             {
                                 file_format = XlFileFormat.xlOpenXMLWorkbook;
+                            }
+                            else if (fileType == OfficeFileType.ExcelSpreadsheetMacro)
+                            {
+                                file_format = XlFileFormat.xlOpenXMLWorkbookMacroEnabled;
                             }
                             log.Debug("excelApp.ActiveWorkbook.SaveAs called with '" + filePath);
                             // Passing false for the two password-related flags and xlNoChange
@@ -480,8 +486,6 @@ namespace TalreTo
                                                            Type.Missing, Type.Missing, Type.Missing);
                         }
                         break;
-                    // Macro-enabled spreadsheets fall into the PowerPoint branch and use _ppApp.
-                    case OfficeFileType.ExcelSpreadsheetMacro:
                     case OfficeFileType.PowerPointPresentation: // PowerPoint 2003
                     case OfficeFileType.PowerPointPresentationX: // PowerPoint 2010
                         if (localOnly || IsDocSaved())

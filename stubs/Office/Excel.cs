@@ -7,7 +7,7 @@ using OfficeStub;
 namespace Microsoft.Office.Interop.Excel
 {
     public enum XlSaveAsAccessMode { xlNoChange = 1, xlShared = 2, xlExclusive = 3 }
-    public enum XlFileFormat { xlWorkbookNormal = -4143, xlOpenXMLWorkbook = 51 }
+    public enum XlFileFormat { xlWorkbookNormal = -4143, xlOpenXMLWorkbook = 51, xlOpenXMLWorkbookMacroEnabled = 52 }
     public enum XlFixedFormatType { xlTypePDF = 0, xlTypeXPS = 1 }
 
     public interface _Application

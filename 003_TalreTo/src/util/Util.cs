@@ -339,8 +339,8 @@ namespace TalreTo.util {
                 //integer
                 case MetadataFieldType.Integer:
                     wsAttribute.type = 1;
-                    // A database null for a numeric field is treated the same as no value and
-                    // yields null.
+                    // A database null for a numeric or date field is treated the same as no
+                    // value and yields null.
                     if (System.DBNull.Value.Equals(field.Value))
                         return null;                    
                     wsAttribute.intValue = Convert.ToInt64(field.Value);
@@ -359,6 +359,8 @@ namespace TalreTo.util {
                 //data
                 case MetadataFieldType.Date:
                     wsAttribute.type = 3;
+                    if (System.DBNull.Value.Equals(field.Value))
+                        return null;
                     DateTime dt = Convert.ToDateTime(field.Value);
                     // Only the date part is sent. The time of day is dropped, so a value with any
                     // time gives just its yyyy-MM-dd form.

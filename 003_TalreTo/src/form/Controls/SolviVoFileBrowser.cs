@@ -153,12 +153,12 @@ namespace TalreTo.form.Controls {
 				loadChildFolders();
 				loadChijalriTos();
 				navigationTreeView.ExpandAll();
-				navigationTreeView.EndUpdate();
 				searchTextBox.Enabled = true;
 			} catch (Exception e) {
 				log.Error(e, "[LoadTreeNavigator] Exception");
 				MessageBoxHandler.ShowError(CoreStrings.error_accessingrepository, e.Message);
 			} finally {
+				navigationTreeView.EndUpdate();
 				StopWaitAnimation();
 			}
 		}
@@ -746,7 +746,7 @@ namespace TalreTo.form.Controls {
 				TreeNode mnode = new TreeNode(newfolder.name, imageIndex, imageIndex);
 				mnode.Tag = newfolder;
 				mnode.Name = mnode.Text;
-				navigationTreeView.SelectedNode.Nodes.Add(mnode);
+				_selectedNode.Nodes.Add(mnode);
 			} catch (Exception err) {
 				log.Warn(err, "[CreateSubFolder] Exception");
 				MessageBoxHandler.ShowWarn(CoreStrings.warn_forldercreation);
@@ -863,7 +863,7 @@ namespace TalreTo.form.Controls {
 				DocumentLogic documentLogic = new DocumentLogic(Account);
 				documentLogic.deleteFolder(selectedFolder.id);
 
-				currentNode.Remove();
+				_selectedNode.Remove();
 			} catch (Exception err) {
 				log.Warn(err, "[DeleteSelectedFolder] Exception");
 				MessageBoxHandler.ShowWarn(CoreStrings.warn_folderdeleting);
