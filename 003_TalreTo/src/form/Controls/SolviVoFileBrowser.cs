@@ -857,7 +857,6 @@ namespace TalreTo.form.Controls {
 		}
 
 		public void DeleteSelectedFolder() {
-			TreeNode currentNode = navigationTreeView.SelectedNode;
 			WSFolder selectedFolder = (WSFolder)_selectedNode.Tag;
 			try {
 				DocumentLogic documentLogic = new DocumentLogic(Account);
