@@ -121,7 +121,7 @@ namespace Tests
                 Word.Document doc = OpenWord(word, path);
                 doc.AppendText(" reader");
                 SolviVoAddIn addin = new SolviVoAddIn();
-                addin.AddDocToCache(new TalreTo.bean.JalriTo { ID = Env.Doc(server, "letter.docx").Id, FileName = "letter.docx", LocalFilename = path });
+                addin.AddDocToCache(new TalreTo.bean.LDDocument { ID = Env.Doc(server, "letter.docx").Id, FileName = "letter.docx", LocalFilename = path });
                 addin.SaveInLD(word, doc, true);
                 Assert.Equal("1.1", Env.Doc(server, "letter.docx").Current.Number);
                 byte[] pdf = Env.Doc(server, "letter.docx").Resources["1.1/conversion.pdf"];

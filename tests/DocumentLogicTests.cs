@@ -13,7 +13,7 @@ namespace Tests
 {
     public class DocumentLogicTests
     {
-        private static JalriTo Jalri(SolviVoServer.Server server, DocumentLogic logic, string name)
+        private static LDDocument ServerDocument(SolviVoServer.Server server, DocumentLogic logic, string name)
         {
             return Util.copy(logic.GetWSDocument(Env.Doc(server, name).Id));
         }
@@ -24,21 +24,21 @@ namespace Tests
             using (var server = Env.StartServer("report.docx", "first"))
             {
                 var logic = new DocumentLogic(Env.Account(server));
-                JalriTo doc = logic.forceCheckoutDocument(Jalri(server, logic, "report.docx"));
+                LDDocument doc = logic.forceCheckoutDocument(ServerDocument(server, logic, "report.docx"));
                 Assert.Equal("first", File.ReadAllText(doc.LocalFilename));
                 Assert.Equal(SolviVoServer.Store.StatusCheckedOut, Env.Doc(server, "report.docx").Status);
 
                 File.WriteAllText(doc.LocalFilename, "second");
-                JalriTo minor = logic.commitNewVersion(doc, false);
+                LDDocument minor = logic.commitNewVersion(doc, false);
                 Assert.Equal("1.1", minor.Version);
                 File.WriteAllText(doc.LocalFilename, "third");
-                JalriTo major = logic.commitNewVersion(doc, true);
+                LDDocument major = logic.commitNewVersion(doc, true);
                 Assert.Equal("2.0", major.Version);
                 Assert.Equal("third", Encoding.UTF8.GetString(Env.Doc(server, "report.docx").Current.Content));
 
                 List<LDVersion> versions = logic.GetVersions(doc);
                 Assert.Equal(new[] { "1.0", "1.1", "2.0" }, versions.Select(v => v.Version));
-                JalriTo old = logic.GetVersionContent(doc, doc.ID, "1.1", "report.docx");
+                LDDocument old = logic.GetVersionContent(doc, doc.ID, "1.1", "report.docx");
                 Assert.Equal("second", File.ReadAllText(old.LocalFilename));
                 Assert.NotEqual(doc.LocalFilename, old.LocalFilename);
 
@@ -53,7 +53,7 @@ namespace Tests
             using (var server = Env.StartServer("report.docx", "first"))
             {
                 var mine = new DocumentLogic(Env.Account(server));
-                JalriTo doc = Jalri(server, mine, "report.docx");
+                LDDocument doc = ServerDocument(server, mine, "report.docx");
                 TalreTo.Document.SoapDocumentServiceService other = new TalreTo.Document.SoapDocumentServiceService { Url = server.BaseUrl + "services/Document" };
                 other.@lock(new SessionManagerHelper(Env.Account(server, Env.OtherApiKey)).login(), doc.ID);
 
@@ -95,7 +95,7 @@ namespace Tests
                 Assert.Equal("c.docx", a.fileName);
                 logic.move(new List<long> { a.id }, folder.id);
                 Assert.Equal(folder.id, Env.Doc(server, "c.docx").FolderId);
-                logic.delete(new List<JalriTo> { Jalri(server, logic, "b.docx") });
+                logic.delete(new List<LDDocument> { ServerDocument(server, logic, "b.docx") });
                 Assert.DoesNotContain(server.Store.Documents.Values, d => d.FileName == "b.docx");
             }
         }

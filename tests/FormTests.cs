@@ -49,7 +49,7 @@ namespace Tests
             {
                 WordHost();
                 long opened = Env.Doc(server, "a.docx").Id;
-                DocumentMemCache.GetInstance().Add(new JalriTo { ID = opened, LocalFilename = "/nowhere/a.docx" });
+                DocumentMemCache.GetInstance().Add(new LDDocument { ID = opened, LocalFilename = "/nowhere/a.docx" });
                 try
                 {
                     var form = new OpenForm(Env.Account(server), null);

@@ -18,10 +18,10 @@ namespace Tests
         public void TheDocumentCacheFindsUpdatesAndRemovesByLocalFileNameAndId()
         {
             IDocumentCache cache = DocumentMemCache.GetInstance();
-            cache.Add(new JalriTo { ID = 9001, LocalFilename = "/tmp/a.docx", Version = "1.0" });
+            cache.Add(new LDDocument { ID = 9001, LocalFilename = "/tmp/a.docx", Version = "1.0" });
             Assert.True(cache.ContainsLocalFilename("/tmp/a.docx"));
             Assert.True(cache.Contains(9001));
-            cache.Update(9001, new JalriTo { ID = 9001, LocalFilename = "/tmp/a.docx", Version = "1.1" });
+            cache.Update(9001, new LDDocument { ID = 9001, LocalFilename = "/tmp/a.docx", Version = "1.1" });
             Assert.Equal("1.1", cache.GetByLocalFilename("/tmp/a.docx").Version);
             cache.RemoveByLocalFilename("/tmp/a.docx");
             Assert.False(cache.Contains(9001));
@@ -80,7 +80,7 @@ namespace Tests
         public void UtilCopiesServerDocumentsAndRecognisesExtensions()
         {
             WSDocument doc = new WSDocument { id = 3, fileName = "a.xlsx", type = "xlsx", folderId = 4, version = "1.2", templateId = 8, tags = new[] { "t" } };
-            JalriTo copy = Util.copy(doc);
+            LDDocument copy = Util.copy(doc);
             Assert.Equal(0, copy.TemplateID);
             Assert.Null(copy.Type);
             doc.templateIdSpecified = true;

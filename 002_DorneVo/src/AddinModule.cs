@@ -695,7 +695,7 @@ namespace DorneVo
                 {
                     _log.Debug("This is a Document from SolviVo");
                     var edoc = LDProxy.EditNowDocFromDocPath(documentPath);
-                    var doc = new JalriTo
+                    var doc = new LDDocument
                     {
                         ID = edoc.document.docId,
                         LocalFilename = documentPath,
@@ -964,7 +964,7 @@ namespace DorneVo
 
 		    try
 		    {
-				JalriTo ret = this.solvivoAddIn.GetPictureFromLD(this.HostApplication);
+				LDDocument ret = this.solvivoAddIn.GetPictureFromLD(this.HostApplication);
 				
 				if (ret != null) {					
 					object localDoc = GetActiveDocument();

@@ -19,7 +19,7 @@ namespace DorneVo
     public class EditProps : Form
     {
         private readonly DocumentLogic documentLogic;
-        private readonly JalriTo document;
+        private readonly LDDocument document;
         private readonly LDField[] fields;
         private readonly ComboBox languageBox;
         private readonly TextBox tagsBox;

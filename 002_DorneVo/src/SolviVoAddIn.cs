@@ -83,10 +83,10 @@ namespace DorneVo
                 }
                 else
                 {
-                    JalriTo jalriTo = form.OpenedSolviVoFile;
+                    LDDocument ldDocument = form.OpenedSolviVoFile;
                     //must be added here because once edited, changes are saved online
                     //and should not be sincronized (i.e. downloaded from SolviVo)
-                    docCache.Add(jalriTo);
+                    docCache.Add(ldDocument);
                 }
                 // This returns true even when the file could not be opened, because the info
                 // message has already been shown and the dialog was not cancelled.
@@ -94,7 +94,7 @@ namespace DorneVo
             }
         }
 
-        public JalriTo GetPictureFromLD(Object hostApplication)
+        public LDDocument GetPictureFromLD(Object hostApplication)
         {
             if (!CheckFeatureEnabled())
                 return null;
@@ -169,20 +169,20 @@ namespace DorneVo
                     // The edits must be written to disk before commitNewVersion, which uploads the
                     // local file.
                     activeOfficeDocument.LocalSave();
-                    JalriTo localDocument = docCache.GetByLocalFilename(localFileName);
+                    LDDocument localDocument = docCache.GetByLocalFilename(localFileName);
 
                     //Commit a new version to the current document
                     ConfigXML configXML = ConfigXML.Instance;
                     DocumentLogic documentLogic = new DocumentLogic(configXML.getAccount());
-                    JalriTo updatedJalriTo = documentLogic.commitNewVersion(localDocument, SaveMajorVersion);
+                    LDDocument updatedLDDocument = documentLogic.commitNewVersion(localDocument, SaveMajorVersion);
                     // The object returned by the commit does not carry over the local path fields.
                     // They are copied back here, otherwise the cache entry would lose its link to
                     // the open file and the next save would be treated as a first save.
-                    updatedJalriTo.Path = localDocument.Path;
-                    updatedJalriTo.LocalFilename = localDocument.LocalFilename;
+                    updatedLDDocument.Path = localDocument.Path;
+                    updatedLDDocument.LocalFilename = localDocument.LocalFilename;
                     // The entry is keyed by the old document ID, so the entry is replaced rather
                     // than duplicated.
-                    docCache.Update(localDocument.ID, updatedJalriTo);
+                    docCache.Update(localDocument.ID, updatedLDDocument);
 
                     log.Debug("exportPDF: {0}", exportPDF);
                     if (exportPDF)
@@ -287,7 +287,7 @@ namespace DorneVo
                         // the newly saved document can be tracked under the same local path.
                         UnlockAndRemove(localFileName);
                     }
-                    JalriTo fileMetaData = form.FileMetaData;
+                    LDDocument fileMetaData = form.FileMetaData;
                     // This is the path the active document has now. Later saves look the document
                     // up by this path.
                     fileMetaData.LocalFilename = activeOfficeDocument.GetPath();
@@ -318,7 +318,7 @@ namespace DorneVo
             }
         }
 
-        private static void ExportPDF(OfficeDocument document, ConfigXML configXML, JalriTo savedDocument)
+        private static void ExportPDF(OfficeDocument document, ConfigXML configXML, LDDocument savedDocument)
         {
             try
             {
@@ -449,11 +449,11 @@ namespace DorneVo
                 // unlock throws, the entry stays in the cache and the error is shown to the user.
                 if (docCache.ContainsLocalFilename(documentPath))
                 {
-                    JalriTo jalriTo = docCache.GetByLocalFilename(documentPath);
+                    LDDocument ldDocument = docCache.GetByLocalFilename(documentPath);
                     ConfigXML configXML = ConfigXML.Instance;
                     DocumentLogic documentLogic = new DocumentLogic(configXML.getAccount());
-                    log.Debug("jalriTo.FileName: " + jalriTo.FileName);
-                    documentLogic.unlock(jalriTo);
+                    log.Debug("ldDocument.FileName: " + ldDocument.FileName);
+                    documentLogic.unlock(ldDocument);
                     log.Debug("Completed the unlock of the document");
                     log.Debug("Trying to remove from the cache: " + documentPath);
                     docCache.RemoveByLocalFilename(documentPath);
@@ -471,9 +471,9 @@ namespace DorneVo
             }
         }
 
-        internal void AddDocToCache(JalriTo jalriTo)
+        internal void AddDocToCache(LDDocument ldDocument)
         {
-            docCache.Add(jalriTo);
+            docCache.Add(ldDocument);
         }
 
         internal void EditProperties(Object hostApp, Object activeDocument)
@@ -620,7 +620,7 @@ namespace DorneVo
                 //The user has chosen a version, perform the comparison
                 LDVersion version = ed.selectedVersion;
                 String documentPath = officeDocument.GetPath();
-                JalriTo document = docCache.GetByLocalFilename(documentPath);
+                LDDocument document = docCache.GetByLocalFilename(documentPath);
 
                 // Only the version number is compared, so picking the version that is already open
                 // shows a notice instead of comparing the document with itself.
@@ -638,7 +638,7 @@ namespace DorneVo
                     // The chosen version is downloaded to its own local file. It is not added to
                     // docCache, so a later PurgeDocumentCache can delete it if it sits in the
                     // cache folder.
-                    JalriTo vdoc = documentLogic.GetVersionContent(document, version.DocumentID, version.Version, version.FileName);
+                    LDDocument vdoc = documentLogic.GetVersionContent(document, version.DocumentID, version.Version, version.FileName);
 
                     // These casts hold only when the host is Word. With any other host they throw,
                     // and the catch below logs the error and rethrows it to the caller.

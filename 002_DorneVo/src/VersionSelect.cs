@@ -19,7 +19,7 @@ namespace DorneVo
 
         public VersionSelect(DocumentLogic documentLogic, OfficeDocument document)
         {
-            JalriTo cached = DocumentMemCache.GetInstance().GetByLocalFilename(document.GetPath());
+            LDDocument cached = DocumentMemCache.GetInstance().GetByLocalFilename(document.GetPath());
             List<LDVersion> versions = documentLogic.GetVersions(cached);
 
             versionList = new ListBox { Name = "versionList", Location = new System.Drawing.Point(12, 12), Size = new System.Drawing.Size(360, 160), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, FormattingEnabled = true };

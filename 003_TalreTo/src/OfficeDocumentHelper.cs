@@ -985,11 +985,11 @@ namespace TalreTo
             return false;
         }
 
-        internal static Boolean isFileAlreadyOpened(JalriTo jalriTo)
+        internal static Boolean isFileAlreadyOpened(LDDocument ldDocument)
         {
             IDocumentCache cache = DocumentMemCache.GetInstance();
             // A document counts as opened when its ID is present in the shared memory cache.
-            if (cache.Contains(jalriTo.ID))
+            if (cache.Contains(ldDocument.ID))
             {
                 return true;
             }

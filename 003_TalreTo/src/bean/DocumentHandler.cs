@@ -62,14 +62,14 @@ namespace TalreTo.bean {
         /// Linear scan that matches on server document ID. If several states share an ID, the first
         /// one found is returned.
         /// </summary>
-        public static DocumentState GetByMetadata(JalriTo metadata) {
+        public static DocumentState GetByMetadata(LDDocument metadata) {
             ArgChecker.AssertArgNotNull(metadata, "metadata");
 
             return _documentStates.Values.FirstOrDefault(state => state.FileMetadata != null && state.FileMetadata.ID == metadata.ID);
         }
 
         public IDocumentHandler DocumentHandler { get; private set; }
-        public JalriTo FileMetadata { get; private set; }
+        public LDDocument FileMetadata { get; private set; }
 
         private DocumentState(IDocumentHandler documentHandler) {
             ArgChecker.AssertArgNotNull(documentHandler, "documentHandler");
@@ -339,7 +339,7 @@ namespace TalreTo.bean {
 
     }
 
-    public class JalriToType {
+    public class LDDocumentType {
         public const string TYPE_WORD = "word";
         public const string TYPE_EXCEL = "excel";
         public const string TYPE_POWER_POINT = "powerpoint";

@@ -66,7 +66,7 @@ namespace TalreTo.bean
         ///  Depending on the <paramref name="fileType"/>, the previous document gets overwritten.</summary>
         ///<returns> complete filename with extension</returns>
         ///<param name="fileType"> valid <seealso cref="OfficeFileType"></seealso></param>
-        ///<param name="docName"> the document name. If <c>Empty</c> the original name of the JalriTo is used </param>
+        ///<param name="docName"> the document name. If <c>Empty</c> the original name of the LDDocument is used </param>
         ///<exception cref="ArgumentException"><paramref name="fileType"/> is not a valid enum value</exception>  
         string Save(OfficeFileType fileType, string docName);
 

@@ -8,7 +8,7 @@ namespace TalreTo.config
     public class DocumentMemCache : IDocumentCache
     {
         private static DocumentMemCache instance;
-        private readonly List<JalriTo> documents = new List<JalriTo>();
+        private readonly List<LDDocument> documents = new List<LDDocument>();
 
         private DocumentMemCache() { }
 
@@ -24,14 +24,14 @@ namespace TalreTo.config
             get { return documents.Count; }
         }
 
-        public void Add(JalriTo jalriTo)
+        public void Add(LDDocument ldDocument)
         {
-            documents.Add(jalriTo);
+            documents.Add(ldDocument);
         }
 
-        public JalriTo GetByLocalFilename(string localFilename)
+        public LDDocument GetByLocalFilename(string localFilename)
         {
-            JalriTo found = documents.Find(d => d.LocalFilename == localFilename);
+            LDDocument found = documents.Find(d => d.LocalFilename == localFilename);
             if (found == null)
                 throw new Exception("No cached document for " + localFilename);
             return found;
@@ -52,13 +52,13 @@ namespace TalreTo.config
             return documents.Exists(d => d.ID == documentID);
         }
 
-        public void Update(long documentID, JalriTo jalriTo)
+        public void Update(long documentID, LDDocument ldDocument)
         {
             int index = documents.FindIndex(d => d.ID == documentID);
             if (index < 0)
-                documents.Add(jalriTo);
+                documents.Add(ldDocument);
             else
-                documents[index] = jalriTo;
+                documents[index] = ldDocument;
         }
     }
 

@@ -11,10 +11,10 @@ namespace TalreTo.config
     {
 
         /// <summary>
-        /// adds the specified <code>welraFen </code> to the cache
+        /// adds the specified <code>ldFolder </code> to the cache
         /// </summary>
-        /// <param name="welraFen">the cached LDFolder</param>
-        void Add(LDFolder welraFen);
+        /// <param name="ldFolder">the cached LDFolder</param>
+        void Add(LDFolder ldFolder);
 
         /// <summary>
         /// access to the count of the cached LDFolder

@@ -107,15 +107,15 @@ namespace TalreTo.form
         /// Holds the selected SolviVo file, this is the file that the user selects
         /// in the browser.
         /// </summary>
-        public JalriTo SelectedFile { get; private set; }
+        public LDDocument SelectedFile { get; private set; }
 
         /// <summary>
         /// Holds the document that was downloaded or checked out when the user confirmed the selection.
         /// </summary>
-        public JalriTo OpenedSolviVoFile { get; set; }
+        public LDDocument OpenedSolviVoFile { get; set; }
 
         //When a file has been selected
-        public void FileBrowser_OnFileSelected(JalriTo file)
+        public void FileBrowser_OnFileSelected(LDDocument file)
         {
             if (file == null)
             {
@@ -141,11 +141,11 @@ namespace TalreTo.form
         /// This returns the document the alias points to. If the lookup throws or returns null, it
         /// falls back to the ConvertToRealDocument result.
         /// </summary>
-        private JalriTo GetRealDocument(JalriTo docSource)
+        private LDDocument GetRealDocument(LDDocument docSource)
         {
             //Convert the alias document to the real document
             
-            JalriTo createdFile = docSource.ConvertToRealDocument();
+            LDDocument createdFile = docSource.ConvertToRealDocument();
             try
             {
                 DocumentLogic documentLogic = new DocumentLogic(Account);
@@ -166,7 +166,7 @@ namespace TalreTo.form
 
 
 
-        public void FileBrowser_OnFileDoubleClick(JalriTo file)
+        public void FileBrowser_OnFileDoubleClick(LDDocument file)
         {
             if (file != null)
             {
@@ -207,7 +207,7 @@ namespace TalreTo.form
                 else
                 {
                     //1.- Check the file extension, get strictly that kind of documents...
-                    JalriTo file = SelectedFile;
+                    LDDocument file = SelectedFile;
 
                     // Valid extension
                     if (!IsAddingPicture)
@@ -232,7 +232,7 @@ namespace TalreTo.form
                         {
 
                             DocumentLogic documentLogic = new DocumentLogic(Account);
-                            JalriTo lds = null;
+                            LDDocument lds = null;
                             // When inserting a picture, the file is downloaded without a checkout.
                             if (IsAddingPicture)
                             {

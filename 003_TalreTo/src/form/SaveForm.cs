@@ -56,7 +56,7 @@ namespace TalreTo.form
 
         public SolviVoFileBrowser FileBrowser { get; private set; }
         public LDFolder SelectedFolder { get; private set; }
-        public JalriTo FileMetaData { get; private set; }
+        public LDDocument FileMetaData { get; private set; }
         public bool OverwriteOpenedFile { get; private set; }
         public bool SaveExportPDF { get; private set; }
 
@@ -65,7 +65,7 @@ namespace TalreTo.form
             SelectedFolder = folder;
         }
 
-        private void FileBrowser_OnFileSelected(JalriTo file)
+        private void FileBrowser_OnFileSelected(LDDocument file)
         {
             if (file != null)
                 nameTextBox.Text = System.IO.Path.GetFileNameWithoutExtension(file.FileName);

@@ -80,15 +80,15 @@ namespace TalreTo.logic
         }
 
         /// <summary>Downloads the current content into the cache without reserving the document.</summary>
-        public JalriTo downloadDocument(JalriTo document)
+        public LDDocument downloadDocument(LDDocument document)
         {
-            JalriTo downloaded = Util.copy(GetWSDocument(document.ID), document.Type);
+            LDDocument downloaded = Util.copy(GetWSDocument(document.ID), document.Type);
             WriteFile(downloaded.LocalFilename, documentService.getContent(Sid, document.ID));
             return downloaded;
         }
 
         /// <summary>Checks the document out for the user, then downloads it.</summary>
-        public JalriTo forceCheckoutDocument(JalriTo document)
+        public LDDocument forceCheckoutDocument(LDDocument document)
         {
             documentService.checkout(Sid, document.ID);
             return downloadDocument(document);
@@ -99,7 +99,7 @@ namespace TalreTo.logic
         /// document out again, since it stays open for editing. When the user is to comment the
         /// save and cancels, nothing is uploaded and the document comes back as it was.
         /// </summary>
-        public JalriTo commitNewVersion(JalriTo document, bool majorVersion)
+        public LDDocument commitNewVersion(LDDocument document, bool majorVersion)
         {
             string comment = "";
             if (ConfigXML.Instance.AddCommentBeforeSave)
@@ -114,7 +114,7 @@ namespace TalreTo.logic
             return Util.copy(documentService.getDocument(sid, document.ID), document.Type);
         }
 
-        public void unlock(JalriTo document)
+        public void unlock(LDDocument document)
         {
             documentService.unlock(Sid, document.ID);
         }
@@ -128,15 +128,15 @@ namespace TalreTo.logic
         }
 
         /// <summary>Downloads one version of a document into the cache.</summary>
-        public JalriTo GetVersionContent(JalriTo document, long docId, string version, string fileName)
+        public LDDocument GetVersionContent(LDDocument document, long docId, string version, string fileName)
         {
             byte[] content = documentService.getVersionContent(Sid, docId, version);
-            JalriTo result = Util.copy(new WSDocument { id = docId, fileName = fileName, type = FileUtil.getFileNameExtension(fileName), folderId = document.FolderID, version = version }, document.Type);
+            LDDocument result = Util.copy(new WSDocument { id = docId, fileName = fileName, type = FileUtil.getFileNameExtension(fileName), folderId = document.FolderID, version = version }, document.Type);
             WriteFile(result.LocalFilename, content);
             return result;
         }
 
-        public List<LDVersion> GetVersions(JalriTo document)
+        public List<LDVersion> GetVersions(LDDocument document)
         {
             WSDocument[] versions = documentService.getVersions(Sid, document.ID) ?? new WSDocument[0];
             return versions.Select(v => new LDVersion { DocumentID = document.ID, Version = v.version, FileName = v.fileName }).ToList();
@@ -150,7 +150,7 @@ namespace TalreTo.logic
         }
 
         /// <summary>Uploads a new document and checks it out, since it stays open for editing.</summary>
-        public JalriTo createDocument(long folderId, string fileName, string localPath)
+        public LDDocument createDocument(long folderId, string fileName, string localPath)
         {
             string sid = Sid;
             WSDocument document = new WSDocument { folderId = folderId, folderIdSpecified = true, fileName = fileName, language = account.Language };
@@ -160,7 +160,7 @@ namespace TalreTo.logic
         }
 
         /// <summary>Replaces the content of an existing document by a new version of the local file.</summary>
-        public JalriTo replaceDocument(WSDocument existing, string localPath)
+        public LDDocument replaceDocument(WSDocument existing, string localPath)
         {
             string sid = Sid;
             documentService.checkout(sid, existing.id);
@@ -170,7 +170,7 @@ namespace TalreTo.logic
         }
 
         /// <summary>Saves language, tags, document type and extended attributes of the document.</summary>
-        public void updateDocument(JalriTo document, string language, string[] tags, long templateId, LDField[] fields)
+        public void updateDocument(LDDocument document, string language, string[] tags, long templateId, LDField[] fields)
         {
             string sid = Sid;
             WSDocument ws = documentService.getDocument(sid, document.ID);
@@ -216,10 +216,10 @@ namespace TalreTo.logic
             document = documentService.getDocument(sid, document.id);
         }
 
-        public void delete(List<JalriTo> documents)
+        public void delete(List<LDDocument> documents)
         {
             string sid = Sid;
-            foreach (JalriTo document in documents)
+            foreach (LDDocument document in documents)
                 documentService.delete(sid, document.ID);
         }
 
@@ -231,7 +231,7 @@ namespace TalreTo.logic
         }
 
         /// <summary>Checks the checked-out document in again unchanged, as a major version.</summary>
-        public WSDocument copyToMajorVersion(JalriTo document)
+        public WSDocument copyToMajorVersion(LDDocument document)
         {
             string sid = Sid;
             documentService.checkin(sid, document.ID, "", document.FileName, true, File.ReadAllBytes(document.LocalFilename));

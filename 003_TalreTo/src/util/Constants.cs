@@ -8,7 +8,7 @@ namespace TalreTo.util
     /// </summary>
     internal static class Constants
     {
-        /// <summary>date/time format, used to display both date and time values of JalriTos, in UI and Excel</summary>
+        /// <summary>date/time format, used to display both date and time values of LDDocuments, in UI and Excel</summary>
         public const String COLUMN_DATE_FORMAT = "yyyy-MM-dd HH:mm:ss";
         /// <summary>used in UI only</summary>
         public const String COLUMN_DATE_FORMAT_WITH_TZONE = "yyyy-MM-dd HH:mm:ss zz";

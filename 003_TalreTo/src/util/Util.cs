@@ -17,13 +17,13 @@ namespace TalreTo.util {
 
 
         /// <summary>
-        /// Trasforma un WSDocument in JalriTo
+        /// Trasforma un WSDocument in LDDocument
         /// </summary>
         /// <param name="docType">word,excel,powerpoint,visio</param>
-        public static JalriTo copy(WSDocument doc, string docType = null)
+        public static LDDocument copy(WSDocument doc, string docType = null)
         {
             try {
-                JalriTo meta = new JalriTo();
+                LDDocument meta = new LDDocument();
 
                 FileUtil fileUtil = new FileUtil();
 

@@ -22,9 +22,9 @@ namespace TalreTo.form.Controls {
 	public class SolviVoFileBrowser : UserControl {
 		private static Logger log = LogManager.GetCurrentClassLogger();
 
-		public delegate void FileSelected(JalriTo file);
+		public delegate void FileSelected(LDDocument file);
 		public event FileSelected OnFileSelected;
-		public delegate void FileDoubleClick(JalriTo file);
+		public delegate void FileDoubleClick(LDDocument file);
 		public event FileDoubleClick OnFileDoubleClick;
 
 		public delegate void EnableSaveBox();
@@ -146,12 +146,12 @@ namespace TalreTo.form.Controls {
 				token = sm.GetSID();
 				navigationTreeView.BeginUpdate();
 				navigationTreeView.Nodes.Clear();
-				// loadChildFolders and loadChijalriTos work on _selectedNode, which
+				// loadChildFolders and loadChildDocuments work on _selectedNode, which
 				// loadWorkspaces sets to the first workspace. These three calls must keep this
 				// order.
 				loadWorkspaces();
 				loadChildFolders();
-				loadChijalriTos();
+				loadChildDocuments();
 				navigationTreeView.ExpandAll();
 				searchTextBox.Enabled = true;
 			} catch (Exception e) {
@@ -302,7 +302,7 @@ namespace TalreTo.form.Controls {
 			}
 		}
 
-		private void loadChijalriTos() {
+		private void loadChildDocuments() {
 			try {
 				filesListView.Rows.Clear();
 				SwitchDataGrid(VIEWMODE_BROWSE);
@@ -314,7 +314,7 @@ namespace TalreTo.form.Controls {
 					}
 				}
 			} catch (Exception e) {
-				log.Error(e, "[loadChijalriTos] Unexpected Exception");
+				log.Error(e, "[loadChildDocuments] Unexpected Exception");
 				throw e;
 			}
 		}
@@ -388,7 +388,7 @@ namespace TalreTo.form.Controls {
 					WSFolder folder = (WSFolder)node.Tag;
 					loadChildFolders(); // genaratore dei child folders su node ...
 					_selectedNode.ExpandAll();
-					loadChijalriTos(); // serch for documents by FolderId ...
+					loadChildDocuments(); // serch for documents by FolderId ...
 					if (SetContainerControlsEnableState != null) {
 						SetContainerControlsEnableState(true);
 					}
@@ -432,14 +432,14 @@ namespace TalreTo.form.Controls {
 					if (OnFileSelected != null) {
 						int rowIndex = e.RowIndex;
 						var document = (WSDocument)filesListView.Rows[rowIndex].Tag;
-						JalriTo jalriTo = Util.copy(document);
+						LDDocument ldDocument = Util.copy(document);
 						// Rows whose summary is exactly "document from search" are copied with
 						// "EditNowDocument". The same rule is repeated in the double-click handler
 						// and in GetFirstSelectedDocument.
 						if (string.Equals(document.summary, "document from search")) {
-							jalriTo = Util.copy(document, "EditNowDocument");
+							ldDocument = Util.copy(document, "EditNowDocument");
 						}
-						OnFileSelected(jalriTo);
+						OnFileSelected(ldDocument);
 					}
 				}
 			} catch (Exception eerr) {
@@ -456,11 +456,11 @@ namespace TalreTo.form.Controls {
 					if (OnFileDoubleClick != null) {
 						int rowIndex = e.RowIndex;
 						var document = (WSDocument)filesListView.Rows[rowIndex].Tag;
-						JalriTo jalriTo = Util.copy(document);
+						LDDocument ldDocument = Util.copy(document);
 						if (string.Equals(document.summary, "document from search")) {
-							jalriTo = Util.copy(document, "EditNowDocument");
+							ldDocument = Util.copy(document, "EditNowDocument");
 						}
-						OnFileDoubleClick(jalriTo);
+						OnFileDoubleClick(ldDocument);
 					}
 				}
 			} catch (Exception eerr) {
@@ -670,13 +670,13 @@ namespace TalreTo.form.Controls {
 		// Context menu controller
 		// 
 
-		public List<JalriTo> GetFiles() {
+		public List<LDDocument> GetFiles() {
 			// Each returned entry carries only the ID and FileName, in grid row order.
-			List<JalriTo> result = new List<JalriTo>();
+			List<LDDocument> result = new List<LDDocument>();
 			int count = filesListView.RowCount;
 			for (int i = 0; i < filesListView.RowCount; i++) {
 				WSDocument doc = (WSDocument)filesListView.Rows[i].Tag;
-				JalriTo di = new JalriTo();
+				LDDocument di = new LDDocument();
 				di.ID = doc.id;
 				di.FileName = doc.fileName;
 				result.Add(di);
@@ -770,12 +770,12 @@ namespace TalreTo.form.Controls {
 			if (filesListView.SelectedRows.Count > 0) {
 				int rowIndex = filesListView.CurrentRow.Index;
 				var document = (WSDocument)filesListView.Rows[rowIndex].Tag;
-				JalriTo jalriTo = Util.copy(document);
-				RenameSelectedFile(jalriTo);
+				LDDocument ldDocument = Util.copy(document);
+				RenameSelectedFile(ldDocument);
 			}
 		}
 
-		private void RenameSelectedFile(JalriTo ldoc) {
+		private void RenameSelectedFile(LDDocument ldoc) {
 			// A document that is open locally cannot be renamed.
 			if (OfficeDocumentHelper.isFileAlreadyOpened(ldoc)) {
 				MessageBoxHandler.ShowError(CoreStrings.error_documentcantrename);
@@ -813,16 +813,16 @@ namespace TalreTo.form.Controls {
 
 		private void DeleteSelectedFiles() {
 			// Fill delete list ...
-			List<JalriTo> deleteList = new List<JalriTo>();
+			List<LDDocument> deleteList = new List<LDDocument>();
 			foreach (DataGridViewRow currentRow in filesListView.SelectedRows) {
 				WSDocument document = (WSDocument)currentRow.Tag;
-				JalriTo ldoc = Util.copy(document);
+				LDDocument ldoc = Util.copy(document);
 				deleteList.Add(ldoc);
 			}
 
 			// if some file are opened => notify user
 			bool isFileOpened = false;
-			foreach (JalriTo ldoc in deleteList) {
+			foreach (LDDocument ldoc in deleteList) {
 				// One open document cancels the whole batch, and nothing is deleted.
 				if (OfficeDocumentHelper.isFileAlreadyOpened(ldoc)) {
 					isFileOpened = true;
@@ -1012,7 +1012,7 @@ namespace TalreTo.form.Controls {
 				    (filesListView.Focused || navigationTreeView.Focused)
 				    && filesListView.Rows.Count > 0 && filesListView.SelectedRows.Count > 0) {
 					if (OnFileDoubleClick != null) {
-						JalriTo document = GetFirstSelectedDocument();
+						LDDocument document = GetFirstSelectedDocument();
 						OnFileDoubleClick(document);
 						return true;
 					}
@@ -1021,10 +1021,10 @@ namespace TalreTo.form.Controls {
 			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
-		private JalriTo GetFirstSelectedDocument() {
+		private LDDocument GetFirstSelectedDocument() {
 			log.Debug("GetFirstSelectedDocument");
 
-			JalriTo result = null;
+			LDDocument result = null;
 			DataGridViewRow currentRow = filesListView.SelectedRows[0];
 			WSDocument document = (WSDocument)currentRow.Tag;
 			// Returns null when the row carries no document.
@@ -1044,8 +1044,8 @@ namespace TalreTo.form.Controls {
             if (filesListView.SelectedRows.Count > 0) {
 				int rowIndex = filesListView.CurrentRow.Index;
 				var document = (WSDocument)filesListView.Rows[rowIndex].Tag;
-				JalriTo jalriTo = Util.copy(document);
-				WSDocument outDocument = CopyToMajorVersion(jalriTo);
+				LDDocument ldDocument = Util.copy(document);
+				WSDocument outDocument = CopyToMajorVersion(ldDocument);
                 if (outDocument != null) {
                     // Only the date, version and tag of the row are refreshed; the name, size and
                     // icon keep their earlier values.
@@ -1063,7 +1063,7 @@ namespace TalreTo.form.Controls {
 			}
         }
 
-		private WSDocument CopyToMajorVersion(JalriTo lddoc) {
+		private WSDocument CopyToMajorVersion(LDDocument lddoc) {
             // The loop body runs at most once: every path breaks or returns. Null means the
             // document was open or the operation failed, and the caller then leaves the row
             // unchanged.
@@ -1076,7 +1076,7 @@ namespace TalreTo.form.Controls {
                     DocumentLogic documentLogic = new DocumentLogic(Account);
                     // The copy to a major version is made from the force-checked-out document, not
                     // from the row's copy.
-                    JalriTo forceCheckedOutDoc = documentLogic.forceCheckoutDocument(lddoc);
+                    LDDocument forceCheckedOutDoc = documentLogic.forceCheckoutDocument(lddoc);
                     WSDocument doc = documentLogic.copyToMajorVersion(forceCheckedOutDoc);
                     return doc;
                 } catch (Exception err) {

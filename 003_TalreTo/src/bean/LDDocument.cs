@@ -6,7 +6,7 @@ namespace TalreTo.bean
     /// A server document as the client keeps it: its server fields, the local file it was
     /// downloaded to, and the WSDocument it came from.
     /// </summary>
-    public class JalriTo
+    public class LDDocument
     {
         public long ID { get; set; }
         public string FileName { get; set; }
@@ -34,9 +34,9 @@ namespace TalreTo.bean
         /// <summary>
         /// A copy that stands for the referenced document: its ID is the alias's DocRef.
         /// </summary>
-        public JalriTo ConvertToRealDocument()
+        public LDDocument ConvertToRealDocument()
         {
-            JalriTo real = (JalriTo)MemberwiseClone();
+            LDDocument real = (LDDocument)MemberwiseClone();
             real.ID = DocRef;
             real.DocRef = 0;
             return real;
