@@ -5,7 +5,7 @@ using NLog;
 using TalreTo.bean;
 using TalreTo.config;
 using TalreTo.logic;
-using TalreTo.FenriDor;
+using TalreTo.SystemService;
 using System.Resources;
 
 namespace TalreTo.form

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using TalreTo.bean;
 using TalreTo.config;
 using TalreTo.Document;
-using TalreTo.FenriDor;
+using TalreTo.SystemService;
 using TalreTo.form;
 using TalreTo.Folder;
 using TalreTo.Metadata;

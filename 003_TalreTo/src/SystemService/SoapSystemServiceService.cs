@@ -1,4 +1,4 @@
-namespace TalreTo.FenriDor {
+namespace TalreTo.SystemService {
     using System.Diagnostics;
     using System.Web.Services;
     using System.Web.Services.Protocols;
@@ -36,7 +36,7 @@ namespace TalreTo.FenriDor {
         
     }
 }
-namespace TalreTo.FenriDor {
+namespace TalreTo.SystemService {
     using System.Xml.Serialization;
 
     /// <remarks/>

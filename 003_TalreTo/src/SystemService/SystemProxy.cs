@@ -1,4 +1,4 @@
-namespace TalreTo.FenriDor {
+namespace TalreTo.SystemService {
     using System.Web.Services;
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
