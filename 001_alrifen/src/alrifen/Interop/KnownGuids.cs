@@ -1,6 +1,6 @@
 using System;
 
-namespace MelmeTo
+namespace alrifen.Interop
 {
   /// <summary>Class containing known GUIDs for well-known COM interfaces.</summary>
   public static class KnownGuids
