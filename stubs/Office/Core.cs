@@ -1,6 +1,6 @@
 // Stand-in for Office's shared library (Microsoft.Office.Core): the enums and the document
 // property that the project calls. DocumentProperties itself is Office's own interface, compiled
-// in from 003_TalreTo/src/Microsoft/Office/Core.
+// in from TalreTo/src/Microsoft/Office/Core.
 namespace Microsoft.Office.Core
 {
     public enum MsoTriState { msoTrue = -1, msoFalse = 0, msoCTrue = 1, msoTriStateToggle = -3, msoTriStateMixed = -2 }
