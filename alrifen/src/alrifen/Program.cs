@@ -54,7 +54,7 @@ namespace alrifen
 
 			if (args.Length == 0) {
 				logger.Error ("EditNow have exited because no arguments have been found");
-				return 1;
+				return (int)ExitCode.InvalidArguments;
 			}
 
 			logger.Info ("EditNow called with this parameter : " + args [0]);
@@ -184,7 +184,7 @@ namespace alrifen
 					knownMimetype = true;
 
 					if (!IsAddinEnabled("Word"))
-						return WaithThenExit("Word");
+						return WaitThenExit("Word");
 
 					if (!LockDocumentForEdit (doc, FileName))
 						return (int)ExitCode.DocumentLocked;
@@ -208,12 +208,12 @@ namespace alrifen
 						if (doc.actionSelector == EditNowAction.editExisting || doc.actionSelector == EditNowAction.editForTemplateCreation) {
 							logger.Debug ("EditNowAction is edit or createFromTemplate");
 
-							Document myDoc = (Document)winword.Documents.Open(ref FileName, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg,
+							Document myDoc = winword.Documents.Open(ref FileName, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg,
 								ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, 
 								ref ShowMsg, ref ShowMsg);
 							logger.Debug ("document opened");
 						} else {
-							Document myDoc = (Document)winword.Documents.Add (ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg);
+							Document myDoc = winword.Documents.Add (ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg);
 							myDoc.SaveAs (ref FileName, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg,
 								ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg, ref ShowMsg);
 						}
@@ -230,7 +230,7 @@ namespace alrifen
 					knownMimetype = true;
 
 					if (!IsAddinEnabled("PowerPoint"))
-						return WaithThenExit("PowerPoint");
+						return WaitThenExit("PowerPoint");
 
 					if (!LockDocumentForEdit (doc, FileName))
 						return (int)ExitCode.DocumentLocked;
@@ -266,7 +266,7 @@ namespace alrifen
 					knownMimetype = true;
 
 					if (!IsAddinEnabled("Excel"))
-						return WaithThenExit("Excel");
+						return WaitThenExit("Excel");
 
 					if (!LockDocumentForEdit (doc, FileName))
 						return (int)ExitCode.DocumentLocked;
@@ -402,7 +402,7 @@ namespace alrifen
 					logger.Debug("knownMimetype: {0}", knownMimetype);
 
 					if (!IsAddinEnabled("MS Project"))
-						return WaithThenExit ("MS Project");
+						return WaitThenExit ("MS Project");
 
 					if (!LockDocumentForEdit (doc, FileName))
 						return (int)ExitCode.DocumentLocked;
@@ -426,8 +426,7 @@ namespace alrifen
 						if (doc.actionSelector == EditNowAction.editExisting) {
 							logger.Debug ("EditNowAction is edit");
 
-							string projFileName = ((string)FileName);
-							msprojApplication.FileOpenEx (projFileName, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.MSProject.PjPoolOpen.pjPoolReadWrite, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
+							msprojApplication.FileOpenEx ((string)FileName, false, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Microsoft.Office.Interop.MSProject.PjPoolOpen.pjPoolReadWrite, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
 							logger.Debug ("document opened");
 						}
@@ -565,9 +564,9 @@ namespace alrifen
 			return false;
 		}
 
-		private static int WaithThenExit(string appName)
+		private static int WaitThenExit(string appName)
 		{
-			logger.Warn ("WaithThenExit()");
+			logger.Warn ("WaitThenExit()");
 			logger.Warn("SolviVo Office Addin seems to be disabled for " + appName);
 			Console.WriteLine ("SolviVo Office Addin seems to be disabled for " + appName);
 			Console.WriteLine ("Press ESC to exit");
