@@ -395,7 +395,7 @@ namespace DorneVo
 		/// In every other case, including an exception, it returns false. A document known to be on
 		/// the server is then unlocked and dropped from the cache.
 		/// </summary>
-		private bool DocumentBeforeClose(object hostObject)
+		private bool DocumentBeforeClose(object localDoc)
 		{
 			bool retVal = false;
 
@@ -406,7 +406,6 @@ namespace DorneVo
 				return false;
 			}
 
-			object localDoc = hostObject;
 			if (localDoc == null)
 			{
 				_log.Debug("DocumentBeforeClose active document is null, exiting.");
@@ -436,7 +435,7 @@ namespace DorneVo
 							// close does not start a second upload in the BeforeSave handlers.
 							this._saving = true;
 							_log.Debug("DocumentBeforeClose Before SaveInLD");
-							if (!this.solvivoAddIn.SaveInLD((object)this.HostApplication, localDoc))
+							if (!this.solvivoAddIn.SaveInLD(this.HostApplication, localDoc))
 							{
 								// The upload failed: the close is cancelled and the lock kept, as for Cancel.
 								flag = true;
@@ -676,9 +675,8 @@ namespace DorneVo
 		/// add-in cache. That is how later saves and closes know to upload and unlock them. A
 		/// failure is reported and the document stays open as a local file.
 		/// </summary>
-		private void DocumentOpen(object hostObj)
+		private void DocumentOpen(object localDoc)
 		{
-            object localDoc = hostObj;
 			if (localDoc == null)
 			{
 				_log.Debug("DocumentOpen active document is null, exiting.");

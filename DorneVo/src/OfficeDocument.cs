@@ -321,8 +321,7 @@ namespace DorneVo
 				{
 					WORD.Document word = (WORD.Document)document;
 					// Word's Close takes every argument by ref.
-					object routeDocumentS = routeDocument;
-					word.Close(ref saveChanges , ref originalFormat , ref routeDocumentS );
+					word.Close(ref saveChanges , ref originalFormat , ref routeDocument );
 				}
 				catch (Exception wordException)
 				{
@@ -359,11 +358,9 @@ namespace DorneVo
 		
 		internal string GetFileNameWithoutExtension()
 		{
-			string path;
 			// GetPath can return null, and Path.GetFileNameWithoutExtension then returns null. A
 			// Word path error propagates from here too.
-			path = Path.GetFileNameWithoutExtension(GetPath());
-			return path;
+			return Path.GetFileNameWithoutExtension(GetPath());
 		}
 
 		internal void CloseWithoutSaving()
