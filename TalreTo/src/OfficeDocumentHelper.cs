@@ -421,13 +421,13 @@ namespace TalreTo
                                 switch (_wordApp.Version)
                                 {
                                     case "12.0":
-                                        file_format = 12; //wdFormatXMLDocument;
+                                        file_format = WdSaveFormat.wdFormatXMLDocument;
                                         break;
                                     case "14.0":
-                                        file_format = 16; //wdFormatDocumentDefault;
+                                        file_format = WdSaveFormat.wdFormatDocumentDefault;
                                         break;
                                     default:
-                                        file_format = 16; //wdFormatDocumentDefault;
+                                        file_format = WdSaveFormat.wdFormatDocumentDefault;
                                         break;
                                 }
                             }

@@ -5,7 +5,6 @@ using System.Linq;
 using TalreTo.util;
 using Microsoft.Office.Interop.Excel;
 using Word = Microsoft.Office.Interop.Word;
-using ows = Microsoft.Office.Interop.Word;
 using Microsoft.Office.Core;
 using NLog;
 using System.Windows.Forms;
@@ -247,9 +246,8 @@ namespace TalreTo.bean {
     			Directory.CreateDirectory(Path.GetDirectoryName(fileName));
                 object format = XlFileFormat.xlWorkbookNormal;
                 if (fileType == OfficeFileType.ExcelSpreadsheetX) {
-                    // 51 is the Excel XlFileFormat value for the Open XML workbook (xlsx). Every
-                    // other file type is saved in the legacy workbook format.
-                    format = 51;
+                    // Every other file type is saved in the legacy workbook format.
+                    format = XlFileFormat.xlOpenXMLWorkbook;
                 }
 
                 log.Debug("excelApp.ActiveWorkbook.SaveAs called with '{0}'", fileName);
